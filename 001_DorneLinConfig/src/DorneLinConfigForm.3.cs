@@ -35,9 +35,9 @@ namespace DorneLinConfig
             // The label holds eight hex digits, for example "0001A2F3". Remove(0, 4) keeps the
             // last four digits ("A2F3") as ConfigValue, and Remove(4) keeps the first four
             // ("0001") as ConfigValueHi1. Text that is not valid hex throws here.
-            TxSettingHelper.SetIntValue(Setting.ConfigValue,
+            TxSettingHelper.SetIntValue(Setting.ConfigValue_L,
                 int.Parse(label_ConfigValue.Text.Remove(0, 4), System.Globalization.NumberStyles.HexNumber));
-            TxSettingHelper.SetIntValue(Setting.ConfigValueHi1,
+            TxSettingHelper.SetIntValue(Setting.ConfigValue_H,
                 int.Parse(label_ConfigValue.Text.Remove(4), System.Globalization.NumberStyles.HexNumber));
             label_ModelNo.Text = TxConfigValueHelper.GetModelNo();
             ShowSyncStatus();
@@ -58,12 +58,12 @@ namespace DorneLinConfig
 
         private void Label_ConfigValue_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (!TxSettingHelper.Exists(Setting.ConfigValue)) return;
+            if (!TxSettingHelper.Exists(Setting.ConfigValue_L)) return;
             if (GlobalConfig.TxIsConnected && mCurrentAccessLevel >= AccessLevel.Internal &&
-                TxSettingHelper.GetSetting(Setting.ConfigValue).AccessLevel != AccessLevel.None)
+                TxSettingHelper.GetSetting(Setting.ConfigValue_L).AccessLevel != AccessLevel.None)
                 using (var configValueGeneratorForm =
-                    new ConfigValueGeneratorForm(TxSettingHelper.GetIntValue(Setting.ConfigValue) |
-                                                 (TxSettingHelper.GetIntValue(Setting.ConfigValueHi1) << 16)))
+                    new ConfigValueGeneratorForm(TxSettingHelper.GetIntValue(Setting.ConfigValue_L) |
+                                                 (TxSettingHelper.GetIntValue(Setting.ConfigValue_H) << 16)))
                 {
                     if (configValueGeneratorForm.ShowDialog() == DialogResult.OK)
                         label_ConfigValue.Text = configValueGeneratorForm.ConfigValue.ToString("X8");

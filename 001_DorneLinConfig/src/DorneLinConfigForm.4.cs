@@ -1,6 +1,5 @@
 using HelperLibrary;
 using ZenriNix;
-using MODBUS;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,13 +8,8 @@ using System.Diagnostics;
 using System.Windows.Forms.DataVisualization.Charting;
 using DorneLinConfig.Properties;
 using System.Runtime.InteropServices;
-using BleUartCommsHost;
-using BlueWinLib.BLEWindowsService;
 using System.Runtime.ConstrainedExecution;
-using BlueWinLib;
 using System.Runtime.Remoting.Messaging;
-using BleUartCommsHost.Uart;
-using BluegigaBleComms.BleDongle;
 using Microsoft.Win32;
 using System.Threading;
 
@@ -2418,6 +2412,7 @@ namespace DorneLinConfig
             this.pictureBox_ConnectionBannerRight.Location = new System.Drawing.Point(483, 0);
             this.pictureBox_ConnectionBannerRight.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_ConnectionBannerRight.Name = "pictureBox_ConnectionBannerRight";
+            this.pictureBox_ConnectionBannerRight.Click += new System.EventHandler(this.ConnectionBanner_Click);
             this.pictureBox_ConnectionBannerRight.Padding = new System.Windows.Forms.Padding(2);
             this.pictureBox_ConnectionBannerRight.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_ConnectionBannerRight.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -2431,6 +2426,7 @@ namespace DorneLinConfig
             this.pictureBox_ConnectionBannerLeft.Location = new System.Drawing.Point(0, 0);
             this.pictureBox_ConnectionBannerLeft.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_ConnectionBannerLeft.Name = "pictureBox_ConnectionBannerLeft";
+            this.pictureBox_ConnectionBannerLeft.Click += new System.EventHandler(this.ConnectionBanner_Click);
             this.pictureBox_ConnectionBannerLeft.Padding = new System.Windows.Forms.Padding(2);
             this.pictureBox_ConnectionBannerLeft.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_ConnectionBannerLeft.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -2447,6 +2443,7 @@ namespace DorneLinConfig
             this.label_ConnectionBanner.Location = new System.Drawing.Point(40, 0);
             this.label_ConnectionBanner.Margin = new System.Windows.Forms.Padding(0);
             this.label_ConnectionBanner.Name = "label_ConnectionBanner";
+            this.label_ConnectionBanner.Click += new System.EventHandler(this.ConnectionBanner_Click);
             this.label_ConnectionBanner.Size = new System.Drawing.Size(443, 38);
             this.label_ConnectionBanner.TabIndex = 0;
             this.label_ConnectionBanner.Text = "Not Connected";
@@ -2478,6 +2475,7 @@ namespace DorneLinConfig
             this.pictureBox_ConfigBannerRight.Location = new System.Drawing.Point(483, 0);
             this.pictureBox_ConfigBannerRight.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_ConfigBannerRight.Name = "pictureBox_ConfigBannerRight";
+            this.pictureBox_ConfigBannerRight.Click += new System.EventHandler(this.ConfigBanner_Click);
             this.pictureBox_ConfigBannerRight.Padding = new System.Windows.Forms.Padding(2);
             this.pictureBox_ConfigBannerRight.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_ConfigBannerRight.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -2491,6 +2489,7 @@ namespace DorneLinConfig
             this.pictureBox_ConfigBannerLeft.Location = new System.Drawing.Point(0, 0);
             this.pictureBox_ConfigBannerLeft.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_ConfigBannerLeft.Name = "pictureBox_ConfigBannerLeft";
+            this.pictureBox_ConfigBannerLeft.Click += new System.EventHandler(this.ConfigBanner_Click);
             this.pictureBox_ConfigBannerLeft.Padding = new System.Windows.Forms.Padding(4);
             this.pictureBox_ConfigBannerLeft.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_ConfigBannerLeft.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -2507,6 +2506,7 @@ namespace DorneLinConfig
             this.label_ConfigBanner.Location = new System.Drawing.Point(40, 0);
             this.label_ConfigBanner.Margin = new System.Windows.Forms.Padding(0);
             this.label_ConfigBanner.Name = "label_ConfigBanner";
+            this.label_ConfigBanner.Click += new System.EventHandler(this.ConfigBanner_Click);
             this.label_ConfigBanner.Size = new System.Drawing.Size(443, 38);
             this.label_ConfigBanner.TabIndex = 216;
             this.label_ConfigBanner.Text = "Configuration";
@@ -2613,6 +2613,7 @@ namespace DorneLinConfig
             this.pictureBox_FirmwareBannerRight.Location = new System.Drawing.Point(483, 0);
             this.pictureBox_FirmwareBannerRight.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_FirmwareBannerRight.Name = "pictureBox_FirmwareBannerRight";
+            this.pictureBox_FirmwareBannerRight.Click += new System.EventHandler(this.FirmwareBanner_Click);
             this.pictureBox_FirmwareBannerRight.Padding = new System.Windows.Forms.Padding(2);
             this.pictureBox_FirmwareBannerRight.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_FirmwareBannerRight.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -2629,6 +2630,7 @@ namespace DorneLinConfig
             this.label_FirmwareBanner.Location = new System.Drawing.Point(40, 0);
             this.label_FirmwareBanner.Margin = new System.Windows.Forms.Padding(0);
             this.label_FirmwareBanner.Name = "label_FirmwareBanner";
+            this.label_FirmwareBanner.Click += new System.EventHandler(this.FirmwareBanner_Click);
             this.label_FirmwareBanner.Size = new System.Drawing.Size(443, 38);
             this.label_FirmwareBanner.TabIndex = 222;
             this.label_FirmwareBanner.Text = "Firmware Update";
@@ -2641,6 +2643,7 @@ namespace DorneLinConfig
             this.pictureBox_FirmwareBannerLeft.Location = new System.Drawing.Point(0, 0);
             this.pictureBox_FirmwareBannerLeft.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_FirmwareBannerLeft.Name = "pictureBox_FirmwareBannerLeft";
+            this.pictureBox_FirmwareBannerLeft.Click += new System.EventHandler(this.FirmwareBanner_Click);
             this.pictureBox_FirmwareBannerLeft.Padding = new System.Windows.Forms.Padding(3);
             this.pictureBox_FirmwareBannerLeft.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_FirmwareBannerLeft.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;

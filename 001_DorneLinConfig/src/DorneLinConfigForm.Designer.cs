@@ -250,7 +250,7 @@ namespace DorneLinConfig
             }
 
             string name = e.Value.ToLower();
-            string model = name.Length >= 6 ? name.Substring(0, 6) : name;
+            string model = name.Length >= 10 ? name.Substring(0, 10) : name;
             switch (model)
             {
                 case "dornelin20":

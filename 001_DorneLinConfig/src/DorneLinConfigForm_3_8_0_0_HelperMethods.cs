@@ -26,7 +26,7 @@ namespace DorneLinConfig
 			}
 			label_ModelNo.Enabled = true;
 			label_FirmwareVersion.Enabled = true;
-			if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Legacy)
+			if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus)
 			{
 				label_SerialNo.Visible = true;
 				label_SerialNoLabel.Visible = true;
@@ -84,14 +84,14 @@ namespace DorneLinConfig
 				checkBox.Enabled = TxSettingHelper.Exists(variable) && !(mCurrentAccessLevel < TxSettingHelper.GetSetting(variable).AccessLevel);
 			}
 			// The power trackbar is locked while heartbeat mode is on, at any access level.
-			trackBar_OutputPowerSetting.Enabled = TxSettingHelper.GetIntValue(Setting.HeartbeatModeEnabled) == 0;
-			if (mCurrentAccessLevel >= TxSettingHelper.GetSetting(Setting.GetBattery).AccessLevel)
+			trackBar_OutputPowerSetting.Enabled = TxSettingHelper.GetIntValue(Setting.PowerMode) == 0;
+			if (mCurrentAccessLevel >= TxSettingHelper.GetSetting(Setting.ReadVBat).AccessLevel)
 			{
 				button_ReadBatteryVoltage.Visible = true;
 				textBox_VBatResult.Visible = true;
-				// On a Legacy connection the button is only made visible here, because its Enabled
+				// On a Modbus connection the button is only made visible here, because its Enabled
 				// state is not set.
-				if (GlobalConfig.ConnectedTxProtocol != ProtocolType.Legacy)
+				if (GlobalConfig.ConnectedTxProtocol != ProtocolType.Modbus)
 				{
 					button_ReadBatteryVoltage.Enabled = true;
 				}
@@ -141,7 +141,7 @@ namespace DorneLinConfig
 			// items.
 			HandlePulseLengthVisibility(1, false);
 			HandlePulseLengthVisibility(2, false);
-			if (TxSettingHelper.Exists(Setting.PHyst))
+			if (TxSettingHelper.Exists(Setting.PHystUpper0))
 			{
 				label_PHystUpper0.Text = $"{comboBox_PowerMode.Items[0]} Upper";
 				label_PHystLower0.Text = $"{comboBox_PowerMode.Items[0]} Lower";
@@ -164,10 +164,10 @@ namespace DorneLinConfig
 			{
 				PopulateCheckBox(checkBox);
 			}
-			checkBox_EnableDualRate.Visible = TxSettingHelper.Exists(Setting.EnableDualRate);
+			checkBox_EnableDualRate.Visible = TxSettingHelper.Exists(Setting.PulseRate2);
 			// The dual rate checkbox keeps its saved preference only when the connected device
 			// supports dual rate.
-			checkBox_EnableDualRate.Checked = TxSettingHelper.Exists(Setting.EnableDualRate) ? Properties.Settings.Default.ShowDualRate : false;
+			checkBox_EnableDualRate.Checked = TxSettingHelper.Exists(Setting.PulseRate2) ? Properties.Settings.Default.ShowDualRate : false;
 
 			PulseChartHelper.CalculateChartValues(100);
 			// The battery life calculation takes the trackbar position scaled by ten. For example,
@@ -189,19 +189,19 @@ namespace DorneLinConfig
 		{
 			var lbl = label.Name.Replace("label_", "");
 
-			if (lbl == "ConfigValue" && TxSettingHelper.Exists(Setting.ConfigValue))
+			if (lbl == "ConfigValue" && TxSettingHelper.Exists(Setting.ConfigValue_L))
 			{
-				var configValue = TxSettingHelper.GetIntValue(Setting.ConfigValue);
+				var configValue = TxSettingHelper.GetIntValue(Setting.ConfigValue_L);
 				// The config value is split over two registers: the MSW register fills the upper
 				// 16 bits. For example 0x0012 in MSW and 0x3456 in the low register give
 				// 0x00123456, shown as "00123456". A combined value of zero shows as blank instead
 				// of "00000000".
-				configValue |= TxSettingHelper.GetIntValue(Setting.ConfigValueMsw) << 16;
+				configValue |= TxSettingHelper.GetIntValue(Setting.ConfigValue_H) << 16;
 				label.Text = configValue == 0 ? "" : configValue.ToString("X8");
 			}
 			else if (lbl == "ModelNo")
 			{
-				label.Text = TxSettingHelper.Exists(Setting.ModelNameText) ? TxSettingHelper.GetSetting(Setting.ModelNameText).StringValue : TxConfigValueHelper.GetModelNo();
+				label.Text = TxSettingHelper.Exists(Setting.ModelNo) ? TxSettingHelper.GetSetting(Setting.ModelNo).StringValue : TxConfigValueHelper.GetModelNo();
 			}
 			else if (lbl == "SerialNo" && TxSettingHelper.Exists(Setting.SerialNo))
 			{
@@ -433,7 +433,7 @@ namespace DorneLinConfig
 			// The sensor type picks the top of the activation pressure range: 1, 2 and 6 give 100,
 			// 200 and 600, and any other nonzero value gives 65535. IntMaxValue must be set before
 			// Range is read, because Range is read straight after each assignment.
-			switch (TxSettingHelper.GetIntValue(Setting.PsType))
+			switch (TxSettingHelper.GetIntValue(Setting.DeviceTypes))
 			{
 				case 0:
 					// With no sensor type the maximum is still set to zero and Range is read once,
@@ -584,11 +584,11 @@ namespace DorneLinConfig
 			{
 				if (temp.Value.SettingType == SettingType.InternalSetting)
 				{
-					if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Legacy && temp.Value.RegisterType == RegisterType.Service)
+					if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus && temp.Value.RegisterType == RegisterType.Service)
 					{
 						comboBox_CustomNewValueProperty.Items.Add(temp.Key);
 					}
-					else if (GlobalConfig.ConnectedTxProtocol != ProtocolType.Legacy)
+					else if (GlobalConfig.ConnectedTxProtocol != ProtocolType.Modbus)
 					{
 						comboBox_CustomNewValueProperty.Items.Add(temp.Key);
 					}

@@ -8,7 +8,10 @@ namespace ZenriNix
         None,
         Modbus,
         Legaycy2,
-        Legacy
+        Legacy,
+        Serial = Modbus,
+        EMDirect = Legacy,
+        EMBridge = Legaycy2
     }
 
     public enum ConnectionType
@@ -16,7 +19,10 @@ namespace ZenriNix
         None,
         WindowsBle,
         DongleBle,
-        UsbEndcap
+        UsbEndcap,
+        BlePC = WindowsBle, BleWindows = WindowsBle, WindowsBLE = WindowsBle,
+        BleAdaptor = DongleBle, BleDongle = DongleBle, EndCap = DongleBle,
+        SerialPortAdaptor = UsbEndcap, Usb = UsbEndcap
     }
 
     public enum DorneLinType
@@ -25,14 +31,20 @@ namespace ZenriNix
         DorneLin20,
         DorneLin30,
         DorneLin40,
-        DorneLin50
+        DorneLin50,
+        Unknown = None,
+        A00 = DorneLin20,
+        A07 = DorneLin40,
+        A09 = DorneLin50
     }
 
     public enum AppMode
     {
         None,
         Config,
-        FirwareUpdate
+        FirwareUpdate,
+        Configuration = Config, ConfigApp = Config, TxConfig = Config,
+        Firmware = FirwareUpdate, FirmwareUpgrade = FirwareUpdate, FirmwareLoader = FirwareUpdate, FirmwareUpdate = FirwareUpdate
     }
 
     public enum CheckType
@@ -40,7 +52,9 @@ namespace ZenriNix
         None,
         Fitted,
         Enabled,
-        Latching
+        Latching,
+        Unknown = None, NotSet = None,
+        ActivationFitted = Fitted, ActivationEnabled = Enabled, ActivationLatching = Latching
     }
 
     public enum AccessLevel
@@ -49,13 +63,15 @@ namespace ZenriNix
         Advanced,
         Manufacture,
         Debug,
-        ReadOnly
+        ReadOnly,
+        Standard = Customer, Internal = Manufacture, Maintenance = Debug, None = ReadOnly
     }
 
     public enum SettingType
     {
         String,
-        Int
+        Int,
+        InternalSetting = Int
     }
 
     public enum RegisterType
@@ -63,7 +79,9 @@ namespace ZenriNix
         Coil,//we use this
         DiscreteInput,
         InputRegister,//we use this
-        HoldingRegister//we use this
+        HoldingRegister,//we use this
+        Discrete = Coil,
+        Service = HoldingRegister
     }
 
     public enum RegisterByte
@@ -177,6 +195,18 @@ namespace ZenriNix
         IHystUpper2,
         IHystLower2,
         Disconnect,
+        PHystUpperLimit,
+        PHystUpperOffSet,
+    }
+
+    /// <summary>
+    /// Power modes held in Setting.PowerMode.
+    /// </summary>
+    public enum PulserMode1
+    {
+        Constant_Output,
+        Scheme_1_Normal,
+        Scheme_2_Continuous_Output
     }
 
     /// <summary>

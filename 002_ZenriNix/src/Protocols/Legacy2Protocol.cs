@@ -184,7 +184,7 @@ namespace ZenriNix.Protocols
             {
                 // Only the first Disconnect command is sent, with a 50 ms timeout. The method
                 // always returns true.
-                SendLegacySerialData(TxSettingHelper.GetSetting(Setting.Disconnect).LegacySerialCommands[0], Timeout_ms: 50);
+                SendLegacySerialData(TxSettingHelper.GetSetting(Setting.Disconnect).LegacySerialCommands[0], delayCapture: 50);
             });
             return true;
         }
@@ -205,7 +205,7 @@ namespace ZenriNix.Protocols
                     {
                         if (s != "value")                                                                       // if string is value, current data is then battery reading
                         {
-                            data = SendLegacySerialData(s, Timeout_ms: 50);    
+                            data = SendLegacySerialData(s, delayCapture: 50);    
                         }
                         else
                         {

@@ -294,7 +294,7 @@ namespace ZenriNix.Protocols
             {
                 // The first word read at LogSize is used as the count of registers to read next,
                 // starting at the address after LogSize.
-                List<UInt16> readOutInput = await HelperLibrary.ModbusApi.ReadMultipleInputRegistersAsync(mSlaveAddress, (UInt16)TxSettingHelper.GetSetting(Setting.LogSize).RegisterAdd, 0xFF00);            // amount of cycles in log
+                List<UInt16> readOutInput = await HelperLibrary.ModbusApi.ReadMultipleInputRegistersAsync(mSlaveAddress, (UInt16)TxSettingHelper.GetSetting(Setting.LogSize).RegisterAdd, 1);            // amount of cycles in log
                 if (readOutInput == null)                                                                                  // check for error
                     return null;
                 List<UInt16> readOutInputLog = await HelperLibrary.ModbusApi.ReadMultipleInputRegistersAsync(mSlaveAddress, (UInt16)(TxSettingHelper.GetSetting(Setting.LogSize).RegisterAdd + 1), readOutInput[0]);    // get log data from inb regs

@@ -1,6 +1,5 @@
 using ZenriNix.DataModels;
 using ZenriNix.Interfaces;
-using Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -18,7 +18,7 @@ namespace ZenriNix.Helpers.PowerTrackbarHelp
         {
             int ctrlValue = 0;
             //no mode (schemes)
-            if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.PowerMode) == (int)Setting.PulserMode1.Constant_Output)
+            if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.PowerMode) == (int)PulserMode1.Constant_Output)
             {
                 if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.RegulationType) == 0)
                 {
@@ -35,7 +35,7 @@ namespace ZenriNix.Helpers.PowerTrackbarHelp
             }
             //Mode 1
             else
-            if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.PowerMode) == (int)Setting.PulserMode1.Scheme_1_Normal)
+            if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.PowerMode) == (int)PulserMode1.Scheme_1_Normal)
             {
                 if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.RegulationType) == 0)
                 {
@@ -53,7 +53,7 @@ namespace ZenriNix.Helpers.PowerTrackbarHelp
             }
             //Mode 2
             else
-            if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.PowerMode) == (int)Setting.PulserMode1.Scheme_2_Continuous_Output)
+            if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.PowerMode) == (int)PulserMode1.Scheme_2_Continuous_Output)
             {
                 if (TxSettingHelp.TxSettingHelper.GetIntValue(Setting.RegulationType) == 0)
                 {
