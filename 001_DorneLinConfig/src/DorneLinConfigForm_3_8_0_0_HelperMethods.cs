@@ -578,7 +578,7 @@ namespace DorneLinConfig
 			groupBox_ModbusTxData.Enabled = groupBox_LegacyTxData.Enabled = groupBox_AssignCustomValue.Enabled = mCurrentAccessLevel == AccessLevel.Maintenance;
 
 			comboBox_CustomNewValueProperty.Items.Clear();
-			// Only internal settings are offered for custom values. On Legacy connections they are
+			// Only internal settings are offered for custom values. On Modbus connections they are
 			// further limited to Service registers.
 			foreach (var temp in GlobalConfig.ConnectedTx.TxSettings)
 			{
