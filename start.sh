@@ -2,7 +2,7 @@
 # Builds and starts DorneLin Config under Mono (on $DISPLAY; under Xvfb when none is set).
 set -euo pipefail
 cd "$(dirname "$0")"
-make -s -C stubs/ptyfix
+bash stubs/ptyfix/build.sh
 dotnet build -v q -nologo 001_DorneLinConfig/DorneLinConfig.csproj >/dev/null
 export MONO_IOMAP=all
 export LD_PRELOAD="$PWD/stubs/ptyfix/libptyfix.so"

@@ -2,7 +2,7 @@
 # Builds everything and runs all tests under Mono, on a virtual display.
 set -euo pipefail
 cd "$(dirname "$0")"
-make -s -C stubs/ptyfix
+bash stubs/ptyfix/build.sh
 export MONO_IOMAP=all
 export LD_PRELOAD="$PWD/stubs/ptyfix/libptyfix.so"
 xvfb-run -a dotnet test tests/DorneLinConfig.Tests --logger "console;verbosity=normal" "$@"
