@@ -3,6 +3,8 @@
 # links it where udev would put the device and runs the simulated device program on it.
 #   plug.sh endcap [MODEL]   USB endcap with a transmitter (default MB2_DorneLin20) on /dev/ttyUSB0,
 #                            /dev/serial/by-id/usb-DorneLin_USB_Endcap-if00-port0 -> ../../ttyUSB0
+#   plug.sh dongle           BLED112 dongle hearing the simulated transmitters on /dev/ttyACM0,
+#                            /dev/serial/by-id/usb-Bluegiga_Low_Energy_Dongle_1-if00 -> ../../ttyACM0
 #   plug.sh reset            presses the endcap's RESET (SIGUSR1: '@' x3, then the announcement)
 #   plug.sh unplug [KIND]    removes the device (all of them without KIND)
 # MODEL: MB_DorneLin, MB2_DorneLin20/30/40/50, LegacyDorneLin20, Legacy2DorneLin20.
@@ -58,6 +60,10 @@ case "$1" in
         build
         plug endcap /dev/ttyUSB0 usb-DorneLin_USB_Endcap-if00-port0 mono "$ENDCAP_EXE" endcap "${2:-MB2_DorneLin20}"
         ;;
+    dongle)
+        build
+        plug dongle /dev/ttyACM0 usb-Bluegiga_Low_Energy_Dongle_1-if00 mono "$ENDCAP_EXE" dongle
+        ;;
     reset)
         # socat's child is the endcap program.
         [ -f "$STATE/endcap.pid" ] || { echo "plug.sh: no endcap plugged" >&2; exit 1; }
@@ -73,7 +79,7 @@ case "$1" in
         fi
         ;;
     *)
-        sed -n '2,9p' "$0" >&2
+        sed -n '2,11p' "$0" >&2
         exit 2
         ;;
 esac

@@ -2,6 +2,7 @@
 // transmitter on stdin/stdout as raw bytes; plug.sh links them to a pseudo-terminal with socat.
 //   Endcap.exe endcap [MODEL]   the transmitter behind a USB endcap (default MB2_DorneLin20);
 //                               it resets at start and on SIGUSR1 (the endcap's RESET button)
+//   Endcap.exe dongle           a BLED112 dongle hearing the transmitters in Air.InRange (Bled112.cs)
 using System;
 using System.IO;
 using System.Threading;
@@ -19,8 +20,11 @@ namespace TransmitterSim.Endcap
             {
                 case "endcap":
                     return RunEndcap(args.Length > 1 ? args[1] : "MB2_DorneLin20");
+                case "dongle":
+                    new Bled112(Console.OpenStandardInput(), Console.OpenStandardOutput()).Run();
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: Endcap.exe endcap [MODEL]");
+                    Console.Error.WriteLine("usage: Endcap.exe endcap [MODEL] | dongle");
                     return 2;
             }
         }
