@@ -3,8 +3,9 @@
 # links it where udev would put the device and runs the simulated device program on it.
 #   plug.sh endcap [MODEL]   USB endcap with a transmitter (default MB2_DorneLin20) on /dev/ttyUSB0,
 #                            /dev/serial/by-id/usb-DorneLin_USB_Endcap-if00-port0 -> ../../ttyUSB0
-#   plug.sh dongle           BLED112 dongle hearing the simulated transmitters on /dev/ttyACM0,
-#                            /dev/serial/by-id/usb-Bluegiga_Low_Energy_Dongle_1-if00 -> ../../ttyACM0
+#   plug.sh dongle [NAME...] BLED112 dongle hearing the simulated transmitters on /dev/ttyACM0,
+#                            /dev/serial/by-id/usb-Bluegiga_Low_Energy_Dongle_1-if00 -> ../../ttyACM0;
+#                            those advertised as NAME (e.g. DorneLin20-2B02) connect but never answer
 #   plug.sh reset            presses the endcap's RESET (SIGUSR1: '@' x3, then the announcement)
 #   plug.sh unplug [KIND]    removes the device (all of them without KIND)
 # MODEL: MB_DorneLin, MB2_DorneLin20/30/40/50, LegacyDorneLin20, Legacy2DorneLin20.
@@ -62,7 +63,7 @@ case "$1" in
         ;;
     dongle)
         build
-        plug dongle /dev/ttyACM0 usb-Bluegiga_Low_Energy_Dongle_1-if00 mono "$ENDCAP_EXE" dongle
+        plug dongle /dev/ttyACM0 usb-Bluegiga_Low_Energy_Dongle_1-if00 mono "$ENDCAP_EXE" dongle "${@:2}"
         ;;
     reset)
         # socat's child is the endcap program.
@@ -79,7 +80,7 @@ case "$1" in
         fi
         ;;
     *)
-        sed -n '2,11p' "$0" >&2
+        sed -n '2,12p' "$0" >&2
         exit 2
         ;;
 esac

@@ -27,11 +27,13 @@ namespace TransmitterSim.Endcap
         private SimulatedTransmitter mConnected;
         private bool mNotify;
         private byte[] mPendingInput;
+        private readonly HashSet<string> mSilent;   // advertised names that connect but never answer
 
-        public Bled112(Stream input, Stream output)
+        public Bled112(Stream input, Stream output, IEnumerable<string> silent = null)
         {
             mInput = input;
             mOutput = output;
+            mSilent = new HashSet<string>(silent ?? Enumerable.Empty<string>());
             mScanTimer = new Timer(_ => ReportScan(), null, Timeout.Infinite, Timeout.Infinite);
         }
 
@@ -166,7 +168,7 @@ namespace TransmitterSim.Endcap
                 // The status event StartReadStreamAsync waits for after enabling notifications.
                 SendStatus(transmitter, 0x07);
             }
-            else if (handle == RxHandle)
+            else if (handle == RxHandle && !mSilent.Contains(transmitter.AdvertisedName))
             {
                 mPendingInput = data;
             }

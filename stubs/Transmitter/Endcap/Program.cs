@@ -2,9 +2,11 @@
 // transmitter on stdin/stdout as raw bytes; plug.sh links them to a pseudo-terminal with socat.
 //   Endcap.exe endcap [MODEL]   the transmitter behind a USB endcap (default MB2_DorneLin20);
 //                               it resets at start and on SIGUSR1 (the endcap's RESET button)
-//   Endcap.exe dongle           a BLED112 dongle hearing the transmitters in Air.InRange (Bled112.cs)
+//   Endcap.exe dongle [NAME...] a BLED112 dongle hearing the transmitters in Air.InRange (Bled112.cs);
+//                               those advertised as NAME connect but never answer
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Mono.Unix;
 using Mono.Unix.Native;
@@ -21,10 +23,10 @@ namespace TransmitterSim.Endcap
                 case "endcap":
                     return RunEndcap(args.Length > 1 ? args[1] : "MB2_DorneLin20");
                 case "dongle":
-                    new Bled112(Console.OpenStandardInput(), Console.OpenStandardOutput()).Run();
+                    new Bled112(Console.OpenStandardInput(), Console.OpenStandardOutput(), args.Skip(1)).Run();
                     return 0;
                 default:
-                    Console.Error.WriteLine("usage: Endcap.exe endcap [MODEL] | dongle");
+                    Console.Error.WriteLine("usage: Endcap.exe endcap [MODEL] | dongle [NAME...]");
                     return 2;
             }
         }
