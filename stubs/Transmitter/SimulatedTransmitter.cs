@@ -31,7 +31,8 @@ namespace TransmitterSim
         /// <summary>Loads the register image Images/&lt;model&gt;.txt beside this assembly.</summary>
         public SimulatedTransmitter(string model, byte modbusAddress = 1)
         {
-            string folder = Path.GetDirectoryName(typeof(SimulatedTransmitter).Assembly.Location);
+            // CodeBase: the assembly's own folder, also when a test runner shadow-copies it.
+            string folder = Path.GetDirectoryName(new Uri(typeof(SimulatedTransmitter).Assembly.CodeBase).LocalPath);
             string path = Path.Combine(folder, "Images", model + ".txt");
             if (!File.Exists(path))
             {

@@ -11,20 +11,12 @@ namespace DorneLinConfig.Tests
         public void MainFormOpensOnTheConnectionPanelWithTheSavedInterfaceTab()
         {
             Settings.Default.PreviousConnectionInterface = "default";
-            Ui.Run(() =>
+            Ui.WithMainForm(form => Ui.On(form, () =>
             {
-                using (var form = new DorneLinConfigForm())
-                {
-                    form.Show();
-                    var tabs = Ui.Get<TabControl>(form, "tabControl_CommsInterface");
-                    var banner = Ui.Get<Label>(form, "label_ConnectionBanner");
-                    Assert.True(Ui.WaitFor(() => banner.Text == "Not Connected"));
-                    Assert.Equal(2, tabs.SelectedIndex);
-                    Assert.Equal("Configure", Ui.Get<Label>(form, "label_ConfigModeButton").Text);
-                    Assert.Equal("Firmware Update", Ui.Get<Label>(form, "label_FirmwareModeButton").Text);
-                    form.Close();
-                }
-            });
+                Assert.Equal(2, Ui.Get<TabControl>(form, "tabControl_CommsInterface").SelectedIndex);
+                Assert.Equal("Configure", Ui.Get<Label>(form, "label_ConfigModeButton").Text);
+                Assert.Equal("Firmware Update", Ui.Get<Label>(form, "label_FirmwareModeButton").Text);
+            }));
         }
     }
 }

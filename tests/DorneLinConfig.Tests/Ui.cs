@@ -14,6 +14,7 @@ namespace DorneLinConfig.Tests
         public static void Run(Action body)
         {
             Exception failure = null;
+            var loaded = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -37,6 +38,76 @@ namespace DorneLinConfig.Tests
                 Thread.Sleep(20);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Runs the main form with its own message loop (Application.Run on an STA thread), as the
+        /// program does, waits for its connection panel and runs the body on the calling thread;
+        /// the body reaches the form through On and Until. Then the form closes through its own
+        /// teardown, so no handler of it stays subscribed to the static events later forms raise.
+        /// </summary>
+        public static void WithMainForm(Action<DorneLinConfigForm> body)
+        {
+            // The closing flags are static: a form closed earlier in this process leaves them set.
+            SetStatic(typeof(DorneLinConfigForm), "mFormClosing", false);
+            SetStatic(typeof(DorneLinConfigForm), "mFormReadyToClose", false);
+            DorneLinConfigForm form = null;
+            Exception failure = null;
+            var loaded = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    form = new DorneLinConfigForm();
+                    // Runs after the form's own Load handler has reached its first await.
+                    form.Load += (s, e) => loaded.Set();
+                    Application.Run(form);
+                }
+                catch (Exception e) { failure = e; loaded.Set(); }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            loaded.Wait(20000);
+            try
+            {
+                if (failure != null) throw new Exception(failure.Message, failure);
+                if (!Until(form, () => Get<Label>(form, "label_ConnectionBanner").Text == "Not Connected"))
+                    throw new TimeoutException("The connection panel did not show");
+                body(form);
+            }
+            finally
+            {
+                if (form != null && !form.IsDisposed) form.BeginInvoke((Action)form.Close);
+                thread.Join(30000);
+            }
+        }
+
+        /// <summary>Runs the function on the control's UI thread and returns its result.</summary>
+        public static T On<T>(Control control, Func<T> function)
+        {
+            return (T)control.Invoke(function);
+        }
+
+        public static void On(Control control, Action action)
+        {
+            control.Invoke(action);
+        }
+
+        /// <summary>Polls the condition on the control's UI thread until it holds or the time runs out.</summary>
+        public static bool Until(Control control, Func<bool> condition, int timeoutMs = 10000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!On(control, condition))
+            {
+                if (DateTime.Now > end) return false;
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        public static void SetStatic(Type type, string field, object value)
+        {
+            type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
         }
 
         public static T Get<T>(object owner, string field)
