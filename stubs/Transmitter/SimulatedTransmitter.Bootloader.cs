@@ -21,6 +21,9 @@ namespace TransmitterSim
         private const byte NakUnknownCommand = 0x53;
         private const int RunAppDelayMs = 100;
 
+        /// <summary>For tests: the next RX_DATA_BLOCK is answered 0x52 (as for a bad CRC) and not written.</summary>
+        public bool RejectNextDataBlock { get; set; }
+
         private bool TryBootloaderFrame(List<byte[]> replies)
         {
             if (mRx[0] != BootFrameStart)
@@ -71,6 +74,12 @@ namespace TransmitterSim
                     if (length < 4)
                     {
                         replies.Add(new[] { NakUnknownCommand });
+                        break;
+                    }
+                    if (RejectNextDataBlock)
+                    {
+                        RejectNextDataBlock = false;
+                        replies.Add(new[] { NakBadCrc });
                         break;
                     }
                     int address = payload[1] | (payload[2] << 8);

@@ -1,4 +1,7 @@
 using System;
+using System.Linq;
+using HelperLibrary;
+using ZenriNix;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -17,7 +20,7 @@ namespace DorneLinConfig.Tests
             var loaded = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                OwnSyncContext();
                 try { body(); }
                 catch (Exception e) { failure = e; }
             });
@@ -51,6 +54,7 @@ namespace DorneLinConfig.Tests
             // The closing flags are static: a form closed earlier in this process leaves them set.
             SetStatic(typeof(DorneLinConfigForm), "mFormClosing", false);
             SetStatic(typeof(DorneLinConfigForm), "mFormReadyToClose", false);
+            DetachDisposed();
             DorneLinConfigForm form = null;
             Exception failure = null;
             var loaded = new ManualResetEventSlim();
@@ -58,6 +62,7 @@ namespace DorneLinConfig.Tests
             {
                 try
                 {
+                    OwnSyncContext();
                     form = new DorneLinConfigForm();
                     // Runs after the form's own Load handler has reached its first await.
                     form.Load += (s, e) => loaded.Set();
@@ -79,6 +84,38 @@ namespace DorneLinConfig.Tests
             {
                 if (form != null && !form.IsDisposed) form.BeginInvoke((Action)form.Close);
                 thread.Join(30000);
+                DetachDisposed();
+            }
+        }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts every continuation to one static control,
+        /// made on the first thread that touched the class (an earlier test's, gone by now): make it
+        /// anew on this thread, so the form's awaits come back here.
+        /// </summary>
+        public static void OwnSyncContext()
+        {
+            var control = new Control();
+            control.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, control);
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        /// <summary>
+        /// The form's controls subscribe to static events and never leave them (the program has one
+        /// form for its whole life); a form closed by an earlier test would still answer. Drops every
+        /// handler whose target is a disposed control.
+        /// </summary>
+        public static void DetachDisposed()
+        {
+            var types = new[] { typeof(FirmwareUploadControl), typeof(DorneLinConfigForm), typeof(BleWindowsConnectionControl), typeof(BleDongleConnectionControl), typeof(GlobalConfig), typeof(WindowsBleConnector), typeof(BluetoothInterface) };
+            foreach (FieldInfo field in types.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)).Where(f => !f.IsInitOnly && typeof(Delegate).IsAssignableFrom(f.FieldType)))
+            {
+                var handler = (Delegate)field.GetValue(null);
+                if (handler != null)
+                {
+                    field.SetValue(null, handler.GetInvocationList().Where(h => !(h.Target is Control c && c.IsDisposed)).Aggregate((Delegate)null, Delegate.Combine));
+                }
             }
         }
 
