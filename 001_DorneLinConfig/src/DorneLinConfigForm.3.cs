@@ -525,29 +525,29 @@ namespace DorneLinConfig
             if (!trackBar_OutputPowerSetting.Enabled) return;
             if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Serial)
             {
-                if (TxSettingHelper.Exists(Setting.PHystUpper1))
+                if (TxSettingHelper.Exists(Setting.PHystUpper0))
                 {
-                    // PHystUpper1 is capped at PHystUpperLimit minus PHystUpperOffSet. When the
-                    // power-derived value exceeds that cap, the excess goes to PHystLower1.
+                    // PHystUpper0 is capped at PHystUpperLimit minus PHystUpperOffSet. When the
+                    // power-derived value exceeds that cap, the excess goes to PHystLower0.
                     // Otherwise the lower value is cleared and the upper value is set to the cap.
                     var limitUpper = TxSettingHelper.GetIntValue(Setting.PHystUpperLimit) -
                                      TxSettingHelper.GetIntValue(Setting.PHystUpperOffSet);
                     var phystValue = PowerTrackBarHelper.GetPhystValue(trackBar_OutputPowerSetting.Value * 10);
-                    TxSettingHelper.SetIntValue(Setting.PHystUpper1, phystValue);
-                    if (TxSettingHelper.GetIntValue(Setting.PHystUpper1) > limitUpper)
+                    TxSettingHelper.SetIntValue(Setting.PHystUpper0, phystValue);
+                    if (TxSettingHelper.GetIntValue(Setting.PHystUpper0) > limitUpper)
                     {
-                        TxSettingHelper.SetIntValue(Setting.PHystLower1,
-                            TxSettingHelper.GetIntValue(Setting.PHystUpper1) - limitUpper);
+                        TxSettingHelper.SetIntValue(Setting.PHystLower0,
+                            TxSettingHelper.GetIntValue(Setting.PHystUpper0) - limitUpper);
                     }
                     else
                     {
-                        TxSettingHelper.SetIntValue(Setting.PHystLower1, 0);
-                        TxSettingHelper.SetIntValue(Setting.PHystUpper1, limitUpper);
+                        TxSettingHelper.SetIntValue(Setting.PHystLower0, 0);
+                        TxSettingHelper.SetIntValue(Setting.PHystUpper0, limitUpper);
                     }
 
-                    comboBox_PHystUpper0.SelectedIndex = TxSettingHelper.GetSetting(Setting.PHystUpper1)
+                    comboBox_PHystUpper0.SelectedIndex = TxSettingHelper.GetSetting(Setting.PHystUpper0)
                         .SelectedIndexOfValue;
-                    comboBox_PHystLower0.SelectedIndex = TxSettingHelper.GetSetting(Setting.PHystLower1)
+                    comboBox_PHystLower0.SelectedIndex = TxSettingHelper.GetSetting(Setting.PHystLower0)
                         .SelectedIndexOfValue;
                     comboBox_PHystUpper0.Update();
                     comboBox_PHystLower0.Update();
@@ -555,8 +555,8 @@ namespace DorneLinConfig
                 else
                 {
                     var phystValue = PowerTrackBarHelper.GetPhystValue(trackBar_OutputPowerSetting.Value * 10);
-                    TxSettingHelper.SetIntValue(Setting.PHystLower1, phystValue);
-                    comboBox_PHystLower0.SelectedIndex = TxSettingHelper.GetSetting(Setting.PHystLower1)
+                    TxSettingHelper.SetIntValue(Setting.PHystLower0, phystValue);
+                    comboBox_PHystLower0.SelectedIndex = TxSettingHelper.GetSetting(Setting.PHystLower0)
                         .SelectedIndexOfValue;
                     comboBox_PHystLower0.Update();
                 }

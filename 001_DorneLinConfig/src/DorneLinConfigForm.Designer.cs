@@ -245,7 +245,7 @@ namespace DorneLinConfig
         {
             if (!e.Value.ToLower().Contains("dornelin"))
             {
-                GlobalConfig.NewBleTxType = DorneLinType.Unknown;
+                GlobalConfig.NewBleTxType = DorneLinType.None;
                 return;
             }
 
@@ -266,7 +266,7 @@ namespace DorneLinConfig
                     GlobalConfig.NewBleTxType = DorneLinType.DorneLin50;
                     break;
                 default:
-                    GlobalConfig.NewBleTxType = DorneLinType.Unknown;
+                    GlobalConfig.NewBleTxType = DorneLinType.None;
                     MessageBox.Show("1. Transmitter not supported.\n\nPlease install the latest version of " + AppName + " application.", AppName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
             }

@@ -446,7 +446,7 @@ namespace DorneLinConfig
                     catch
                     {
                         //we've come out of the Tx timeout without a timeout from the Tx connection itself.
-                        TxType = DorneLinType.A00;
+                        TxType = DorneLinType.DorneLin20;
                         TxIsConnected = true;
                         SubscribedToUsbEndcapAsyncDataReceived = true;
                         OnTxConnected(new EventArgs());
@@ -723,7 +723,7 @@ namespace DorneLinConfig
                     // filled for the TxType that was current when the file was parsed, so choosing
                     // the image before the device type is known could leave the lists in the wrong
                     // layout.
-                    if ((TxType == DorneLinType.A07) || (TxType == DorneLinType.A09))
+                    if ((TxType == DorneLinType.DorneLin40) || (TxType == DorneLinType.DorneLin50))
                     {
                         // The second application segment only exists when the file has at least
                         // three '@' sections: two for the application plus the last one for the
@@ -920,7 +920,7 @@ namespace DorneLinConfig
                     mApplicationData1.AddRange(fileData[0].Remove(0, 5).TrimEnd(' ').Split(' '));
                     byteCount += mApplicationData1.Count;
 
-                    if ((TxType == DorneLinType.A07) || (TxType == DorneLinType.A09))
+                    if ((TxType == DorneLinType.DorneLin40) || (TxType == DorneLinType.DorneLin50))
                     {
                         if (mNumberOfDataSegments > 2)
                         {

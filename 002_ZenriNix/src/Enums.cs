@@ -31,11 +31,7 @@ namespace ZenriNix
         DorneLin20,
         DorneLin30,
         DorneLin40,
-        DorneLin50,
-        Unknown = None,
-        A00 = DorneLin20,
-        A07 = DorneLin40,
-        A09 = DorneLin50
+        DorneLin50
     }
 
     public enum AppMode
