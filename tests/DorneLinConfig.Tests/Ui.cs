@@ -54,7 +54,6 @@ namespace DorneLinConfig.Tests
             // The closing flags are static: a form closed earlier in this process leaves them set.
             SetStatic(typeof(DorneLinConfigForm), "mFormClosing", false);
             SetStatic(typeof(DorneLinConfigForm), "mFormReadyToClose", false);
-            DetachDisposed();
             DorneLinConfigForm form = null;
             Exception failure = null;
             var loaded = new ManualResetEventSlim();
@@ -63,6 +62,9 @@ namespace DorneLinConfig.Tests
                 try
                 {
                     OwnSyncContext();
+                    // Static lists the constructor fills: a form made earlier in this process left its controls there.
+                    foreach (var list in new[] { "mComboBoxList", "mCheckBoxList", "mLabelList" })
+                        ((System.Collections.IList)typeof(DorneLinConfigForm).GetField(list, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
                     form = new DorneLinConfigForm();
                     // Runs after the form's own Load handler has reached its first await.
                     form.Load += (s, e) => loaded.Set();
@@ -106,10 +108,13 @@ namespace DorneLinConfig.Tests
         /// form for its whole life); a form closed by an earlier test would still answer. Drops every
         /// handler whose target is a disposed control.
         /// </summary>
-        public static void DetachDisposed()
+        public static void DetachDisposed(bool formAssemblyToo = true)
         {
-            var types = new[] { typeof(FirmwareUploadControl), typeof(DorneLinConfigForm), typeof(BleWindowsConnectionControl), typeof(BleDongleConnectionControl), typeof(GlobalConfig), typeof(WindowsBleConnector), typeof(BluetoothInterface) };
-            foreach (FieldInfo field in types.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)).Where(f => !f.IsInitOnly && typeof(Delegate).IsAssignableFrom(f.FieldType)))
+            // Reading a class's statics runs its static constructor: the form's assembly only once a form was made.
+            var assemblies = new[] { typeof(GlobalConfig).Assembly, typeof(SerialPortHelper).Assembly, typeof(DorneLinConfigForm).Assembly };
+            foreach (var field in assemblies.Take(formAssemblyToo ? 3 : 2).SelectMany(a => a.GetTypes()).Where(t => !t.ContainsGenericParameters)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                .Where(f => !f.IsInitOnly && !f.IsLiteral && typeof(Delegate).IsAssignableFrom(f.FieldType)))
             {
                 var handler = (Delegate)field.GetValue(null);
                 if (handler != null)
