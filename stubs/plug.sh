@@ -60,6 +60,14 @@ case "$1" in
     endcap)
         build
         plug endcap /dev/ttyUSB0 usb-DorneLin_USB_Endcap-if00-port0 mono "$ENDCAP_EXE" endcap "${2:-MB2_DorneLin20}"
+        # RESET before the endcap program catches SIGUSR1 would kill it: wait for its handler
+        # (SigCgt is the caught-signal mask; SIGUSR1 is bit 9).
+        for _ in $(seq 100); do
+            child=$(pgrep -P "$(cat "$STATE/endcap.pid")" || true)
+            mask=$( [ -n "$child" ] && sed -n 's/^SigCgt:\s*//p' "/proc/$child/status" 2>/dev/null || true)
+            [ -n "$mask" ] && (( 0x$mask & 0x200 )) && break
+            sleep 0.1
+        done
         ;;
     dongle)
         build
