@@ -11,7 +11,7 @@ namespace TransmitterSim
         private static List<SimulatedTransmitter> mInRange;
 
         /// <summary>
-        /// Filled on first use with four Modbus transmitters; tests may change the list or set
+        /// Filled on first use with four Modbus transmitters and a device of another name; tests may change the list or set
         /// another. An "RN4871" name is shown as DorneLin30 by the app.
         /// </summary>
         public static List<SimulatedTransmitter> InRange
@@ -28,6 +28,8 @@ namespace TransmitterSim
                             Create("MB2_DorneLin20", "DorneLin20-2B02", 0x0004A32B2B02, -66),
                             Create("MB2_DorneLin30", "RN4871-3C03", 0x0004A33C3C03, -71),
                             Create("MB2_DorneLin40", "DorneLin40-4D04", 0x0004A34D4D04, -79),
+                            // Another BLE device in range: the app's name filter hides it below DBG.
+                            Create("MB2_DorneLin20", "Headset-7E05", 0x0004A37E7E05, -62),
                         };
                     }
                     return mInRange;
