@@ -19,8 +19,6 @@ namespace DorneLinConfig.Tests
     [Collection("Transmitter")]
     public class FirmwareUploadTests
     {
-        private const BindingFlags AnyStatic = BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-
         [Theory]
         [InlineData("MB2_DorneLin20", "DorneLin20-2B02", "Firmware_DorneLin20_30.txt")]
         [InlineData("MB2_DorneLin50", "DorneLin50-5A01", "Firmware_DorneLin40_50.txt")]
@@ -120,16 +118,11 @@ namespace DorneLinConfig.Tests
             return new SimulatedTransmitter(model) { AdvertisedName = name, BluetoothAddress = name.StartsWith("DorneLin50") ? 0x0004A35A5A01UL : 0x0004A32B2B02UL, Rssi = -60, OverBle = true };
         }
 
-        private static void SetStatic(Type type, string field, object value)
-        {
-            type.GetField(field, AnyStatic).SetValue(null, value);
-        }
-
         /// <summary>As Button_SelectImage_Click does after its file dialog.</summary>
         private static void SelectImage(FirmwareUploadControl fw, string fileData)
         {
-            SetStatic(typeof(FirmwareUploadControl), "_filePath", "image.txt");
-            SetStatic(typeof(FirmwareUploadControl), "_fileData", fileData);
+            Ui.SetStatic(typeof(FirmwareUploadControl), "_filePath", "image.txt");
+            Ui.SetStatic(typeof(FirmwareUploadControl), "_fileData", fileData);
             fw.ValidImageSelcted = (bool)Ui.Call(fw, "ParseTextFile");
             Assert.True(fw.ValidImageSelcted);
         }
@@ -144,8 +137,8 @@ namespace DorneLinConfig.Tests
                 {
                     using (var fw = new FirmwareUploadControl())
                     {
-                        SetStatic(typeof(FirmwareUploadControl), "TxType", type);
-                        SetStatic(typeof(FirmwareUploadControl), "_fileData", fileData);
+                        Ui.SetStatic(typeof(FirmwareUploadControl), "TxType", type);
+                        Ui.SetStatic(typeof(FirmwareUploadControl), "_fileData", fileData);
                         Assert.False((bool)Ui.Call(fw, "ParseTextFile"));
                     }
                 });
@@ -153,8 +146,8 @@ namespace DorneLinConfig.Tests
             finally
             {
                 boxes.Dispose();
-                SetStatic(typeof(FirmwareUploadControl), "TxType", DorneLinType.None);
-                SetStatic(typeof(FirmwareUploadControl), "_fileData", "");
+                Ui.SetStatic(typeof(FirmwareUploadControl), "TxType", DorneLinType.None);
+                Ui.SetStatic(typeof(FirmwareUploadControl), "_fileData", "");
                 Ui.DetachDisposed();
             }
             return Assert.Single(boxes.Texts);
@@ -171,8 +164,8 @@ namespace DorneLinConfig.Tests
             var savedInterface = Settings.Default.PreviousConnectionInterface;
             Air.InRange = new List<SimulatedTransmitter> { tx };
             Settings.Default.PreviousConnectionInterface = "default";
-            SetStatic(typeof(DorneLinConfigForm), "mFormClosing", false);
-            SetStatic(typeof(DorneLinConfigForm), "mFormReadyToClose", false);
+            Ui.SetStatic(typeof(DorneLinConfigForm), "mFormClosing", false);
+            Ui.SetStatic(typeof(DorneLinConfigForm), "mFormReadyToClose", false);
             Ui.DetachDisposed();
             var boxes = new MessageBoxes();
             try
@@ -213,7 +206,7 @@ namespace DorneLinConfig.Tests
                 Settings.Default.PreviousConnectionInterface = savedInterface;
                 Settings.Default.Save();
                 Ui.DetachDisposed();
-                SetStatic(typeof(FirmwareUploadControl), "TxType", DorneLinType.None);
+                Ui.SetStatic(typeof(FirmwareUploadControl), "TxType", DorneLinType.None);
                 GlobalConfig.NewBleTxType = DorneLinType.None;
             }
         }

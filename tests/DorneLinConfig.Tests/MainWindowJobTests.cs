@@ -23,11 +23,6 @@ namespace DorneLinConfig.Tests
     [Collection("Transmitter")]
     public class MainWindowJobTests
     {
-        private static void SetStatic(string field, object value)
-        {
-            typeof(DorneLinConfigForm).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
-        }
-
         /// <summary>
         /// Opens the main form with the given transmitters in range and the saved interface and
         /// password (standard level by default), runs the body, closes the form through its own
@@ -46,8 +41,8 @@ namespace DorneLinConfig.Tests
             Settings.Default.Password = password;
             Settings.Default.ShowDualRate = showDualRate;
             // Statics that a form closed earlier in this process leaves set.
-            SetStatic("mFormClosing", false);
-            SetStatic("mFormReadyToClose", false);
+            Ui.SetStatic(typeof(DorneLinConfigForm), "mFormClosing", false);
+            Ui.SetStatic(typeof(DorneLinConfigForm), "mFormReadyToClose", false);
             try
             {
                 Ui.Run(() =>
@@ -73,7 +68,7 @@ namespace DorneLinConfig.Tests
             {
                 Air.InRange = savedAir;
                 WindowsBleWatcher.NameFilter = savedFilter;
-                SetStatic("mCurrentAccessLevel", AccessLevel.Customer);
+                Ui.SetStatic(typeof(DorneLinConfigForm), "mCurrentAccessLevel", AccessLevel.Customer);
                 PulseChartHelper.ChartTime = 6;
                 Settings.Default.PreviousConnectionInterface = savedInterface;
                 Settings.Default.Password = savedPassword;
