@@ -32,7 +32,7 @@ namespace DorneLinConfig
             {
                 var comboBox = new ComboBox() { Name = "comboBox_" + param, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(130, y), Width = 150 };
                 comboBox.Items.AddRange(param.GetConfigOptions());
-                comboBox.SelectedItem = param.GetParamKey((configValue & param.GetBitMask()) >>> param.GetBitOffset());
+                comboBox.SelectedItem = param.GetParamKey((configValue & param.GetBitMask()) >> param.GetBitOffset());
                 Controls.Add(new Label() { Text = param.ToString(), Location = new Point(12, y + 3), AutoSize = true });
                 Controls.Add(comboBox);
                 mComboBoxes.Add(param, comboBox);

@@ -33,8 +33,8 @@ namespace DorneLinConfig
         {
             if (!label_ConfigValue.Enabled) return;
             // The label holds eight hex digits, for example "0001A2F3". Remove(0, 4) keeps the
-            // last four digits ("A2F3") as ConfigValue, and Remove(4) keeps the first four
-            // ("0001") as ConfigValueHi1. Text that is not valid hex throws here.
+            // last four digits ("A2F3") as ConfigValue_L, and Remove(4) keeps the first four
+            // ("0001") as ConfigValue_H. Text that is not valid hex throws here.
             TxSettingHelper.SetIntValue(Setting.ConfigValue_L,
                 int.Parse(label_ConfigValue.Text.Remove(0, 4), System.Globalization.NumberStyles.HexNumber));
             TxSettingHelper.SetIntValue(Setting.ConfigValue_H,

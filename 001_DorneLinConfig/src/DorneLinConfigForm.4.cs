@@ -2412,12 +2412,12 @@ namespace DorneLinConfig
             this.pictureBox_ConnectionBannerRight.Location = new System.Drawing.Point(483, 0);
             this.pictureBox_ConnectionBannerRight.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_ConnectionBannerRight.Name = "pictureBox_ConnectionBannerRight";
-            this.pictureBox_ConnectionBannerRight.Click += new System.EventHandler(this.ConnectionBanner_Click);
             this.pictureBox_ConnectionBannerRight.Padding = new System.Windows.Forms.Padding(2);
             this.pictureBox_ConnectionBannerRight.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_ConnectionBannerRight.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBox_ConnectionBannerRight.TabIndex = 219;
             this.pictureBox_ConnectionBannerRight.TabStop = false;
+            this.pictureBox_ConnectionBannerRight.Click += new System.EventHandler(this.ConnectionBanner_Click);
             // 
             // pictureBox_ConnectionBannerLeft
             // 
@@ -2426,12 +2426,12 @@ namespace DorneLinConfig
             this.pictureBox_ConnectionBannerLeft.Location = new System.Drawing.Point(0, 0);
             this.pictureBox_ConnectionBannerLeft.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_ConnectionBannerLeft.Name = "pictureBox_ConnectionBannerLeft";
-            this.pictureBox_ConnectionBannerLeft.Click += new System.EventHandler(this.ConnectionBanner_Click);
             this.pictureBox_ConnectionBannerLeft.Padding = new System.Windows.Forms.Padding(2);
             this.pictureBox_ConnectionBannerLeft.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_ConnectionBannerLeft.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBox_ConnectionBannerLeft.TabIndex = 217;
             this.pictureBox_ConnectionBannerLeft.TabStop = false;
+            this.pictureBox_ConnectionBannerLeft.Click += new System.EventHandler(this.ConnectionBanner_Click);
             // 
             // label_ConnectionBanner
             // 
@@ -2443,11 +2443,11 @@ namespace DorneLinConfig
             this.label_ConnectionBanner.Location = new System.Drawing.Point(40, 0);
             this.label_ConnectionBanner.Margin = new System.Windows.Forms.Padding(0);
             this.label_ConnectionBanner.Name = "label_ConnectionBanner";
-            this.label_ConnectionBanner.Click += new System.EventHandler(this.ConnectionBanner_Click);
             this.label_ConnectionBanner.Size = new System.Drawing.Size(443, 38);
             this.label_ConnectionBanner.TabIndex = 0;
             this.label_ConnectionBanner.Text = "Not Connected";
             this.label_ConnectionBanner.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_ConnectionBanner.Click += new System.EventHandler(this.ConnectionBanner_Click);
             // 
             // tableLayoutPanel_ConfigBanner
             // 
@@ -2475,12 +2475,12 @@ namespace DorneLinConfig
             this.pictureBox_ConfigBannerRight.Location = new System.Drawing.Point(483, 0);
             this.pictureBox_ConfigBannerRight.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_ConfigBannerRight.Name = "pictureBox_ConfigBannerRight";
-            this.pictureBox_ConfigBannerRight.Click += new System.EventHandler(this.ConfigBanner_Click);
             this.pictureBox_ConfigBannerRight.Padding = new System.Windows.Forms.Padding(2);
             this.pictureBox_ConfigBannerRight.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_ConfigBannerRight.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBox_ConfigBannerRight.TabIndex = 221;
             this.pictureBox_ConfigBannerRight.TabStop = false;
+            this.pictureBox_ConfigBannerRight.Click += new System.EventHandler(this.ConfigBanner_Click);
             // 
             // pictureBox_ConfigBannerLeft
             // 
@@ -2489,12 +2489,12 @@ namespace DorneLinConfig
             this.pictureBox_ConfigBannerLeft.Location = new System.Drawing.Point(0, 0);
             this.pictureBox_ConfigBannerLeft.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_ConfigBannerLeft.Name = "pictureBox_ConfigBannerLeft";
-            this.pictureBox_ConfigBannerLeft.Click += new System.EventHandler(this.ConfigBanner_Click);
             this.pictureBox_ConfigBannerLeft.Padding = new System.Windows.Forms.Padding(4);
             this.pictureBox_ConfigBannerLeft.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_ConfigBannerLeft.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBox_ConfigBannerLeft.TabIndex = 218;
             this.pictureBox_ConfigBannerLeft.TabStop = false;
+            this.pictureBox_ConfigBannerLeft.Click += new System.EventHandler(this.ConfigBanner_Click);
             // 
             // label_ConfigBanner
             // 
@@ -2506,11 +2506,11 @@ namespace DorneLinConfig
             this.label_ConfigBanner.Location = new System.Drawing.Point(40, 0);
             this.label_ConfigBanner.Margin = new System.Windows.Forms.Padding(0);
             this.label_ConfigBanner.Name = "label_ConfigBanner";
-            this.label_ConfigBanner.Click += new System.EventHandler(this.ConfigBanner_Click);
             this.label_ConfigBanner.Size = new System.Drawing.Size(443, 38);
             this.label_ConfigBanner.TabIndex = 216;
             this.label_ConfigBanner.Text = "Configuration";
             this.label_ConfigBanner.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_ConfigBanner.Click += new System.EventHandler(this.ConfigBanner_Click);
             // 
             // tabControl_CommsInterface
             // 
@@ -2613,12 +2613,12 @@ namespace DorneLinConfig
             this.pictureBox_FirmwareBannerRight.Location = new System.Drawing.Point(483, 0);
             this.pictureBox_FirmwareBannerRight.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_FirmwareBannerRight.Name = "pictureBox_FirmwareBannerRight";
-            this.pictureBox_FirmwareBannerRight.Click += new System.EventHandler(this.FirmwareBanner_Click);
             this.pictureBox_FirmwareBannerRight.Padding = new System.Windows.Forms.Padding(2);
             this.pictureBox_FirmwareBannerRight.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_FirmwareBannerRight.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBox_FirmwareBannerRight.TabIndex = 222;
             this.pictureBox_FirmwareBannerRight.TabStop = false;
+            this.pictureBox_FirmwareBannerRight.Click += new System.EventHandler(this.FirmwareBanner_Click);
             // 
             // label_FirmwareBanner
             // 
@@ -2630,11 +2630,11 @@ namespace DorneLinConfig
             this.label_FirmwareBanner.Location = new System.Drawing.Point(40, 0);
             this.label_FirmwareBanner.Margin = new System.Windows.Forms.Padding(0);
             this.label_FirmwareBanner.Name = "label_FirmwareBanner";
-            this.label_FirmwareBanner.Click += new System.EventHandler(this.FirmwareBanner_Click);
             this.label_FirmwareBanner.Size = new System.Drawing.Size(443, 38);
             this.label_FirmwareBanner.TabIndex = 222;
             this.label_FirmwareBanner.Text = "Firmware Update";
             this.label_FirmwareBanner.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_FirmwareBanner.Click += new System.EventHandler(this.FirmwareBanner_Click);
             // 
             // pictureBox_FirmwareBannerLeft
             // 
@@ -2643,12 +2643,12 @@ namespace DorneLinConfig
             this.pictureBox_FirmwareBannerLeft.Location = new System.Drawing.Point(0, 0);
             this.pictureBox_FirmwareBannerLeft.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox_FirmwareBannerLeft.Name = "pictureBox_FirmwareBannerLeft";
-            this.pictureBox_FirmwareBannerLeft.Click += new System.EventHandler(this.FirmwareBanner_Click);
             this.pictureBox_FirmwareBannerLeft.Padding = new System.Windows.Forms.Padding(3);
             this.pictureBox_FirmwareBannerLeft.Size = new System.Drawing.Size(40, 38);
             this.pictureBox_FirmwareBannerLeft.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBox_FirmwareBannerLeft.TabIndex = 220;
             this.pictureBox_FirmwareBannerLeft.TabStop = false;
+            this.pictureBox_FirmwareBannerLeft.Click += new System.EventHandler(this.FirmwareBanner_Click);
             // 
             // tableLayoutPanel_MainView
             // 

@@ -83,7 +83,7 @@ namespace DorneLinConfig
 				}
 				checkBox.Enabled = TxSettingHelper.Exists(variable) && !(mCurrentAccessLevel < TxSettingHelper.GetSetting(variable).AccessLevel);
 			}
-			// The power trackbar is locked while heartbeat mode is on, at any access level.
+			// The manual trackbar is only editable in power mode 0, at any access level.
 			trackBar_OutputPowerSetting.Enabled = TxSettingHelper.GetIntValue(Setting.PowerMode) == 0;
 			if (mCurrentAccessLevel >= TxSettingHelper.GetSetting(Setting.ReadVBat).AccessLevel)
 			{

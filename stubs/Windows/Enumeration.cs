@@ -160,7 +160,8 @@ namespace Windows.Devices.SerialCommunication
 {
     public sealed class SerialDevice : IDisposable
     {
-        internal const string ByIdFolder = "/dev/serial/by-id";
+        /// <summary>Where udev links the serial devices by name; a test may point it at a folder of its own.</summary>
+        public static string ByIdFolder { get; set; } = "/dev/serial/by-id";
 
         private SerialDevice(string portName)
         {

@@ -1,21 +1,17 @@
 using System;
-using System.Diagnostics;
-using System.IO;
+using System.Data;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using HelperLibrary;
 using Xunit;
 using ZenriNix;
-using ZenriNix.Helpers.TxSettingHelp;
-using ZenriNix.Protocols;
-using ZenriNix.Transmitters;
 
 namespace DorneLinConfig.Tests
 {
     /// <summary>
-    /// The "Bluetooth Dongle" tab's helpers (BleDongleHelper, BluetoothInterface) over a pty served
-    /// by the BLED112 program (`Endcap.exe dongle`), which hears the four default transmitters of
+    /// The "Bluetooth Dongle" tab and its helpers (BleDongleHelper, BluetoothInterface) over a pty
+    /// served by the BLED112 program (`Endcap.exe dongle`), which hears the transmitters of
     /// TransmitterSim.Air.InRange.
     /// </summary>
     [Collection("Transmitter")]
@@ -24,7 +20,7 @@ namespace DorneLinConfig.Tests
         /// <summary>Plugs a dongle in, opens it as ConnectDongleAsync does, runs the body, unplugs.</summary>
         private static void WithDongle(Func<BleDongleHelper, Task> body)
         {
-            using (var dongle = new DonglePty())
+            using (var dongle = Pty.Dongle())
             {
                 var helper = new BleDongleHelper();
                 try
@@ -72,28 +68,30 @@ namespace DorneLinConfig.Tests
         }
 
         [Fact]
-        public void ConnectedTransmitterAnnouncesItselfAndItsSettingsAreReadThroughModbus()
+        public void TheTabConnectsToThePickedTransmitterAndShowsItsConfiguration()
         {
-            WithDongle(async helper =>
+            using (Pty.Dongle())
             {
-                await helper.StartScanningAsync();
-                var device = await FoundAsync("DorneLin50-5A01");
-                // Button_Connect_Click's steps, then NewBleTxConnected's '?' and announcement read.
-                await helper.StopScanningAsync();
-                await helper.ConnectAsync(device);
-                await helper.StartReadStreamAsync();
-                await BleDongleHelper.WriteDataAsync(new byte[] { 63 });
-                Assert.Contains("MB2_DorneLin50_1", await BleDongleHelper.GetBleDongleReceivedDataAsync("MB2_DorneLin50_1".Length, 2000));
-
-                // OnAsyncBleDataReceived's choice for an MB2_DorneLin50 announcement.
-                ModbusApi.HardwareIO = helper;
-                GlobalConfig.ConnectedTx = new MB2_DorneLin50();
-                var protocol = new ModbusProtocol(1, 16, 26, 31);
-                Assert.True(await protocol.HandshakeWithTxAsync());
-                Assert.True(await protocol.GetTxSettingsAsync());
-                Assert.StartsWith("SN500001", TxSettingHelper.GetSetting(Setting.SerialNo).StringCurrentValue);
-                Assert.NotNull(await protocol.ReadVBatAsync()); // the heartbeat read
-            });
+                Ui.WithMainForm(form =>
+                {
+                    var tab = Ui.Get<BleDongleConnectionControl>(form, "bleDongleConnectionControl");
+                    var list = Ui.Get<ListBox>(tab, "listBox_Devices");
+                    // The name filter hides the headset.
+                    Assert.True(Ui.Until(form, () => list.Items.Count == 4), "the scan list did not fill");
+                    Ui.On(form, () =>
+                    {
+                        list.SelectedIndex = Enumerable.Range(0, 4).Single(i => (string)((DataRowView)list.Items[i])["Device"] == "DorneLin50-5A01");
+                        Ui.Get<Button>(tab, "button_Connect").PerformClick();
+                    });
+                    Assert.True(Ui.Until(form, () => Ui.Get<Label>(form, "label_ConfigBanner").Text == "Configuration Synced", 15000), "no configuration read");
+                    Ui.On(form, () =>
+                    {
+                        Assert.Equal("DorneLin50X-0D28SS  V01", Ui.Get<Label>(form, "label_ModelNo").Text);
+                        Assert.Equal("SN500001", Ui.Get<Label>(form, "label_SerialNo").Text);
+                        Assert.Equal("DorneLin50 v5.11", Ui.Get<Label>(form, "label_FirmwareVersion").Text);
+                    });
+                }, previousInterface: "BLE Dongle");
+            }
         }
 
         [Fact]
@@ -106,64 +104,6 @@ namespace DorneLinConfig.Tests
                 Assert.Contains("Connection timed out", e.Message);
                 Assert.False(BleDongleHelper.TxIsConnected);
             });
-        }
-
-        /// <summary>
-        /// A simulated BLED112 on a free /dev/ttyACM&lt;n&gt; (socat running `Endcap.exe dongle`), without
-        /// a /dev/serial/by-id link so it never shows in anyone's port list. Dispose unplugs it.
-        /// </summary>
-        private sealed class DonglePty : IDisposable
-        {
-            private readonly Process mSocat;
-            private readonly string mClaim;
-
-            public string PortName { get; }
-
-            public DonglePty()
-            {
-                int start = Process.GetCurrentProcess().Id % 90;
-                for (int i = 0; i < 90 && PortName == null; i++)
-                {
-                    int n = 10 + (start + i) % 90;
-                    string claim = $"/tmp/dornelin-pty-ttyACM{n}.claim";
-                    if (File.Exists($"/dev/ttyACM{n}")) continue;
-                    try { File.Open(claim, FileMode.CreateNew).Dispose(); }
-                    catch (IOException) { continue; }
-                    mClaim = claim;
-                    PortName = $"/dev/ttyACM{n}";
-                }
-                if (PortName == null) throw new InvalidOperationException("no free /dev/ttyACM<n>");
-
-                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!Directory.Exists(Path.Combine(dir.FullName, "stubs"))) dir = dir.Parent;
-                string exe = Path.Combine(dir.FullName, "stubs/Transmitter/Endcap/bin/Debug/net48/Endcap.exe");
-                mSocat = Process.Start(new ProcessStartInfo("socat", $"pty,link={PortName},raw,echo=0 \"EXEC:mono {exe} dongle\"") { UseShellExecute = false });
-
-                var end = DateTime.Now.AddSeconds(10);
-                while (!File.Exists(PortName))
-                {
-                    if (DateTime.Now > end || mSocat.HasExited)
-                    {
-                        Dispose();
-                        throw new InvalidOperationException($"{PortName} did not appear");
-                    }
-                    Thread.Sleep(20);
-                }
-            }
-
-            public void Dispose()
-            {
-                if (mSocat != null && !mSocat.HasExited)
-                {
-                    using (var p = Process.Start(new ProcessStartInfo("pkill", $"-TERM -P {mSocat.Id}") { UseShellExecute = false })) p.WaitForExit();
-                    // socat ends with its child, often before it can be killed itself.
-                    try { mSocat.Kill(); } catch (InvalidOperationException) { }
-                    mSocat.WaitForExit(3000);
-                }
-                mSocat?.Dispose();
-                try { File.Delete(PortName); } catch (IOException) { }
-                File.Delete(mClaim);
-            }
         }
     }
 }

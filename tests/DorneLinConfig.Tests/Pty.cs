@@ -1,51 +1,70 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using Windows.Devices.SerialCommunication;
 
 namespace DorneLinConfig.Tests
 {
     /// <summary>
-    /// Plugs a simulated USB endcap in at a free /dev/ttyUSB&lt;n&gt; (socat running the Endcap program
-    /// on a pseudo-terminal), so tests never take /dev/ttyUSB0 from someone trying the app. No
-    /// /dev/serial/by-id link is made: open the port by its device path. Dispose unplugs it.
+    /// Plugs a simulated USB device in at a free /dev/ttyUSB&lt;n&gt; (endcap) or /dev/ttyACM&lt;n&gt;
+    /// (BLED112 dongle): socat runs the Endcap program on a pseudo-terminal linked there, so tests
+    /// never take /dev/ttyUSB0 or /dev/ttyACM0 from someone trying the app. Its by-id link, named
+    /// as udev names the device, goes in a folder of its own, where this process's serial
+    /// enumeration (SerialDevice.ByIdFolder) then looks. Dispose unplugs it.
     /// </summary>
     public sealed class Pty : IDisposable
     {
         private readonly Process mSocat;
         private readonly string mClaim;
+        private readonly string mFlashFile;
+        private readonly string mById;
         private int mEndcapPid;
 
         /// <summary>The device path to open, e.g. /dev/ttyUSB17.</summary>
         public string PortName { get; }
 
-        /// <summary>Runs `Endcap.exe endcap MODEL` on a new pty (the transmitter resets as it starts).</summary>
-        public Pty(string model = "MB2_DorneLin20")
+        /// <summary>Runs `Endcap.exe endcap MODEL` (the transmitter resets as it starts).</summary>
+        public Pty(string model = "MB2_DorneLin20") : this("ttyUSB", "usb-DorneLin_USB_Endcap-if00-port0", model)
+        {
+        }
+
+        /// <summary>Runs `Endcap.exe dongle`: a BLED112 hearing the transmitters of TransmitterSim.Air.InRange.</summary>
+        public static Pty Dongle()
+        {
+            return new Pty("ttyACM", "usb-Bluegiga_Low_Energy_Dongle_1-if00", null);
+        }
+
+        private Pty(string device, string byIdName, string model)
         {
             int start = 10 + Process.GetCurrentProcess().Id % 80;
             for (int i = 0; i < 90 && PortName == null; i++)
             {
                 int n = 10 + (start - 10 + i) % 90;
-                string claim = $"/tmp/dornelin-pty-ttyUSB{n}.claim";
-                if (File.Exists($"/dev/ttyUSB{n}")) continue;
+                string claim = $"/tmp/dornelin-pty-{device}{n}.claim";
+                if (File.Exists($"/dev/{device}{n}")) continue;
                 // A claim left by a test run that was killed.
                 if (File.Exists(claim) && File.GetLastWriteTime(claim) < DateTime.Now.AddMinutes(-10)) File.Delete(claim);
                 try { File.Open(claim, FileMode.CreateNew).Dispose(); }
                 catch (IOException) { continue; }
                 mClaim = claim;
-                PortName = $"/dev/ttyUSB{n}";
+                PortName = $"/dev/{device}{n}";
             }
-            if (PortName == null) throw new InvalidOperationException("no free /dev/ttyUSB<n>");
+            if (PortName == null) throw new InvalidOperationException($"no free /dev/{device}<n>");
+            mFlashFile = Path.ChangeExtension(mClaim, ".flash");
+            mById = Path.ChangeExtension(mClaim, ".by-id");
 
-            // socat's error output (it reports the endcap ended by Dispose) is dropped.
+            // socat's error output (it reports the device program ended by Dispose) is dropped.
+            string program = model == null ? "dongle" : $"endcap {model} {mFlashFile}";
             mSocat = Process.Start(new ProcessStartInfo("socat",
-                $"pty,link={PortName},raw,echo=0 \"EXEC:mono {EndcapExe} endcap {model}\"") { UseShellExecute = false, RedirectStandardError = true });
+                $"pty,link={PortName},raw,echo=0 \"EXEC:mono {Ui.RepositoryPath("stubs/Transmitter/Endcap/bin/Debug/net48/Endcap.exe")} {program}\"") { UseShellExecute = false, RedirectStandardError = true });
             mSocat.BeginErrorReadLine();
 
             // Ready when the link is there and the endcap program catches SIGUSR1 (RESET); before
             // that the signal would end it.
             var end = DateTime.Now.AddSeconds(10);
-            while (!File.Exists(PortName) || !CatchesReset())
+            while (!File.Exists(PortName) || (model != null && !CatchesReset()))
             {
                 if (DateTime.Now > end || mSocat.HasExited)
                 {
@@ -54,12 +73,29 @@ namespace DorneLinConfig.Tests
                 }
                 Thread.Sleep(20);
             }
+            Directory.CreateDirectory(mById);
+            Run("ln", $"-s {PortName} {Path.Combine(mById, byIdName)}");
+            SerialDevice.ByIdFolder = mById;
         }
 
         /// <summary>Presses the endcap's RESET: '@' three times 200 ms apart, then the announcement.</summary>
         public void Reset()
         {
             Run("kill", $"-USR1 {mEndcapPid}");
+        }
+
+        /// <summary>The 64 KB flash of the endcap's transmitter, as the Endcap program writes it on SIGUSR2.</summary>
+        public byte[] Flash()
+        {
+            File.Delete(mFlashFile);
+            Run("kill", $"-USR2 {mEndcapPid}");
+            var end = DateTime.Now.AddSeconds(5);
+            while (!File.Exists(mFlashFile) || new FileInfo(mFlashFile).Length < 0x10000)
+            {
+                if (DateTime.Now > end) throw new TimeoutException("the endcap wrote no flash image");
+                Thread.Sleep(20);
+            }
+            return File.ReadAllBytes(mFlashFile);
         }
 
         private bool CatchesReset()
@@ -85,28 +121,23 @@ namespace DorneLinConfig.Tests
 
         public void Dispose()
         {
+            if (SerialDevice.ByIdFolder == mById) SerialDevice.ByIdFolder = "/dev/serial/by-id";
+            if (mById != null && Directory.Exists(mById))
+            {
+                foreach (string link in Directory.GetFiles(mById)) File.Delete(link);
+                Directory.Delete(mById);
+            }
             if (mSocat != null && !mSocat.HasExited)
             {
-                // socat ends when the endcap program does.
-                if (mEndcapPid != 0) Run("kill", $"{mEndcapPid}");
-                if (!mSocat.WaitForExit(3000)) mSocat.Kill();
+                // socat ends when the device program does; either may already have ended.
+                Run("pkill", $"-TERM -P {mSocat.Id}");
+                try { if (!mSocat.WaitForExit(3000)) mSocat.Kill(); }
+                catch (Exception e) when (e is InvalidOperationException || e is Win32Exception) { }
             }
             mSocat?.Dispose();
             try { if (PortName != null) File.Delete(PortName); } catch (IOException) { }
+            if (mFlashFile != null) File.Delete(mFlashFile);
             if (mClaim != null) File.Delete(mClaim);
-        }
-
-        private static string EndcapExe
-        {
-            get
-            {
-                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "stubs")))
-                {
-                    dir = dir.Parent;
-                }
-                return Path.Combine(dir.FullName, "stubs/Transmitter/Endcap/bin/Debug/net48/Endcap.exe");
-            }
         }
 
         private static void Run(string file, string args)

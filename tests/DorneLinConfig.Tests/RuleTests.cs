@@ -40,7 +40,7 @@ namespace DorneLinConfig.Tests
         public void PulseSettingsKeepAtLeastFourOnCycles()
         {
             GlobalConfig.ConnectedTx = new MB2_DorneLin20();
-            Setting.Frequency.SetIntValue(100);     // 20.0 kHz
+            Setting.Frequency.SetIntValue(100);     // 20.0 Hz
             Setting.PulseLength1.SetIntValue(3);    // 0.3 s
             Setting.PulseRate1.SetIntValue(2);      // 2 s
 
@@ -51,7 +51,7 @@ namespace DorneLinConfig.Tests
             Assert.True(Setting.PulseRate1.UpdatePulseRate("Cont"));
             Assert.Equal(0, Setting.OffTime1.GetIntValue());
 
-            // 10.0 kHz for 0.3 s gives 3 cycles: refused, and the old frequency stays.
+            // 10.0 Hz for 0.3 s gives 3 cycles: refused, and the old frequency stays.
             Assert.False(Setting.Frequency.UpdateFrequency("10.0"));
             Assert.Equal(100, Setting.Frequency.GetIntValue());
             Assert.Equal(6, Setting.OnCycles1.GetIntValue());

@@ -1,10 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using HelperLibrary;
+using TransmitterSim;
+using Xunit;
 using ZenriNix;
+using ZenriNix.Helpers.PulseChartHelp;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DorneLinConfig.Properties;
 
 namespace DorneLinConfig.Tests
 {
@@ -17,7 +24,6 @@ namespace DorneLinConfig.Tests
         public static void Run(Action body)
         {
             Exception failure = null;
-            var loaded = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
                 OwnSyncContext();
@@ -30,27 +36,34 @@ namespace DorneLinConfig.Tests
             if (failure != null) throw new Exception(failure.Message, failure);
         }
 
-        /// <summary>Pumps messages until the condition holds or the time runs out.</summary>
-        public static bool WaitFor(Func<bool> condition, int timeoutMs = 10000)
-        {
-            var end = DateTime.Now.AddMilliseconds(timeoutMs);
-            while (!condition())
-            {
-                if (DateTime.Now > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
-        }
-
         /// <summary>
         /// Runs the main form with its own message loop (Application.Run on an STA thread), as the
-        /// program does, waits for its connection panel and runs the body on the calling thread;
-        /// the body reaches the form through On and Until. Then the form closes through its own
-        /// teardown, so no handler of it stays subscribed to the static events later forms raise.
+        /// program does, with the given transmitters in range (the default ones when null) and the
+        /// saved interface, password (standard level by default) and check box choices. Waits for
+        /// its connection panel and runs the body on the calling thread; the body reaches the form
+        /// through On and Until. Then the form closes through its own teardown, so no handler of it
+        /// stays subscribed to the static events later forms raise, and what the form and the test
+        /// changed is put back.
         /// </summary>
-        public static void WithMainForm(Action<DorneLinConfigForm> body)
+        public static void WithMainForm(Action<DorneLinConfigForm> body, List<SimulatedTransmitter> inRange = null,
+            string previousInterface = "default", string password = "123", bool showHeartbeat = false, bool showDualRate = false)
         {
+            var settings = Settings.Default;
+            var savedAir = Air.InRange;
+            List<string> savedFilter = WindowsBleWatcher.NameFilter, savedDongleFilter = BleDongleHelper.NameFilter;
+            string savedInterface = settings.PreviousConnectionInterface, savedPort = settings.PreviousComPort,
+                savedPassword = settings.Password, savedFolder = settings.ScreenCaptureFolder;
+            bool savedHeartbeat = settings.ShowHeartbeat, savedDualRate = settings.ShowDualRate;
+            int savedChartTime = PulseChartHelper.ChartTime;
+            Air.InRange = inRange ?? savedAir;
+            settings.PreviousConnectionInterface = previousInterface;
+            settings.Password = password;
+            settings.ShowHeartbeat = showHeartbeat;
+            settings.ShowDualRate = showDualRate;
+            // As at the program's start: choosing the saved tab changes the interface, and a form
+            // closed while connecting does not keep the next one from changing tabs or modes.
+            GlobalConfig.ConnectionInterface = ConnectionType.None;
+            GlobalConfig.Connecting = false;
             // The closing flags are static: a form closed earlier in this process leaves them set.
             SetStatic(typeof(DorneLinConfigForm), "mFormClosing", false);
             SetStatic(typeof(DorneLinConfigForm), "mFormReadyToClose", false);
@@ -87,7 +100,95 @@ namespace DorneLinConfig.Tests
                 if (form != null && !form.IsDisposed) form.BeginInvoke((Action)form.Close);
                 thread.Join(30000);
                 DetachDisposed();
+                Air.InRange = savedAir;
+                WindowsBleWatcher.NameFilter = savedFilter;
+                BleDongleHelper.NameFilter = savedDongleFilter;
+                PulseChartHelper.ChartTime = savedChartTime;
+                SetStatic(typeof(DorneLinConfigForm), "mCurrentAccessLevel", AccessLevel.Standard);
+                SetStatic(typeof(FirmwareUploadControl), "TxType", DorneLinType.None);
+                GlobalConfig.TxIsConnected = false;
+                GlobalConfig.NewBleTxType = DorneLinType.None;
+                settings.PreviousConnectionInterface = savedInterface;
+                settings.PreviousComPort = savedPort;
+                settings.Password = savedPassword;
+                settings.ScreenCaptureFolder = savedFolder;
+                settings.ShowHeartbeat = savedHeartbeat;
+                settings.ShowDualRate = savedDualRate;
+                settings.Save();
             }
+        }
+
+        /// <summary>
+        /// Runs the body with the main form connected over Windows BLE to the transmitter, the only
+        /// one in range, once its configuration has been read.
+        /// </summary>
+        public static void WithConnectedForm(SimulatedTransmitter tx, Action<DorneLinConfigForm> body, string password = "123", bool showDualRate = false)
+        {
+            WithMainForm(form =>
+            {
+                ConnectOverWindowsBle(form);
+                Assert.True(Until(form, () => Get<Label>(form, "label_ConfigBanner").Text == "Configuration Synced", 15000), "no configuration read");
+                body(form);
+            }, new List<SimulatedTransmitter> { tx }, password: password, showDualRate: showDualRate);
+        }
+
+        /// <summary>Selects the "Windows 10 Bluetooth" tab and waits until it lists every transmitter in range.</summary>
+        public static ListBox ScanOverWindowsBle(DorneLinConfigForm form)
+        {
+            var list = Get<ListBox>(Get<BleWindowsConnectionControl>(form, "bleWindowsConnectionControl"), "listBox_Devices");
+            On(form, () => Get<TabControl>(form, "tabControl_CommsInterface").SelectedIndex = 0);
+            Assert.True(Until(form, () => list.Items.Count == Air.InRange.Count), "the scan list did not fill");
+            return list;
+        }
+
+        /// <summary>Picks the first transmitter the "Windows 10 Bluetooth" tab lists and presses Connect.</summary>
+        public static void ConnectOverWindowsBle(DorneLinConfigForm form)
+        {
+            var list = ScanOverWindowsBle(form);
+            On(form, () =>
+            {
+                list.SelectedIndex = 0;
+                Get<Button>(Get<BleWindowsConnectionControl>(form, "bleWindowsConnectionControl"), "button_Connect").PerformClick();
+            });
+        }
+
+        /// <summary>Opens the endcap's port on the "USB Endcap" tab, which lists it by its by-id name.</summary>
+        public static void OpenPortOnUsbTab(DorneLinConfigForm form, Pty endcap)
+        {
+            var usb = Get<UsbConnectionControl>(form, "usbConnectionControl");
+            Assert.True(Until(form, () => Get<ComboBox>(usb, "comboBox_ComPortSelect").Text.StartsWith(endcap.PortName + " ")), "the port is not listed");
+            On(form, () => Get<Button>(usb, "button_ComPortOpenClose").PerformClick());
+            Assert.True(Until(form, () => Get<Label>(usb, "label_COMPortStatus").Text == "COM Port Open"), "the port did not open");
+        }
+
+        /// <summary>A transmitter heard over BLE as the DorneLin50-5A01 of TransmitterSim.Air.InRange.</summary>
+        public static SimulatedTransmitter DorneLin50()
+        {
+            return OverBle("MB2_DorneLin50", "DorneLin50-5A01");
+        }
+
+        public static SimulatedTransmitter OverBle(string model, string name, ulong address = 0x0004A35A5A01)
+        {
+            return new SimulatedTransmitter(model) { AdvertisedName = name, BluetoothAddress = address, Rssi = -58, OverBle = true };
+        }
+
+        /// <summary>
+        /// Raises SerialPortHelper.SerialPort's DataReceived on the calling thread, as Windows does on
+        /// a thread of its own when bytes arrive; Mono never raises it.
+        /// </summary>
+        public static void RaiseDataReceived()
+        {
+            var args = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { SerialData.Chars }, null);
+            typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(SerialDataReceivedEventArgs) }, null)
+                .Invoke(SerialPortHelper.SerialPort, new[] { args });
+        }
+
+        /// <summary>A path in the repository (the folder that holds stubs/).</summary>
+        public static string RepositoryPath(string path)
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "stubs"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, path);
         }
 
         /// <summary>
@@ -160,6 +261,57 @@ namespace DorneLinConfig.Tests
         public static object Call(object owner, string method, params object[] args)
         {
             return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+    }
+
+    /// <summary>
+    /// Answers each modal dialog as it opens, on whichever thread shows it: a message box is read
+    /// into Texts and closed; any other dialog gets the answer given, run on its own thread.
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        private readonly List<string> mTexts = new List<string>();
+        private readonly HashSet<Form> mSeen = new HashSet<Form>();
+        private readonly Action<Form> mAnswer;
+        private readonly System.Threading.Timer mTimer;
+
+        public Dialogs(Action<Form> answer = null)
+        {
+            mAnswer = answer;
+            mTimer = new System.Threading.Timer(_ => Poll(), null, 50, 50);
+        }
+
+        /// <summary>The texts of the message boxes shown so far.</summary>
+        public List<string> Texts
+        {
+            get { lock (mSeen) return mTexts.ToList(); }
+        }
+
+        private void Poll()
+        {
+            Form[] forms;
+            try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
+            catch (InvalidOperationException) { return; }
+            lock (mSeen)
+            {
+                foreach (Form dialog in forms.Where(f => f.Modal && f.IsHandleCreated && mSeen.Add(f)))
+                {
+                    if (dialog.GetType().Name == "MessageBoxForm")
+                    {
+                        mTexts.Add((string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog));
+                        dialog.BeginInvoke(new Action(dialog.Close));
+                    }
+                    else if (mAnswer != null)
+                    {
+                        dialog.BeginInvoke(new Action(() => mAnswer(dialog)));
+                    }
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            mTimer.Dispose();
         }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -11,7 +9,6 @@ using ZenriNix.Helpers.TxSettingHelp;
 using ZenriNix.Interfaces;
 using ZenriNix.Protocols;
 using ZenriNix.Transmitters;
-using DorneLinConfig.Properties;
 
 namespace DorneLinConfig.Tests
 {
@@ -116,41 +113,61 @@ namespace DorneLinConfig.Tests
         [InlineData("LegacyDorneLin20", typeof(LegacyDorneLin20), typeof(LegacyProtocol), "2.04")]
         public void TheFormConnectsToTheTransmitterThatTheEndcapAnnounces(string model, Type tx, Type protocol, string firmware)
         {
-            string previousInterface = Settings.Default.PreviousConnectionInterface, previousPort = Settings.Default.PreviousComPort;
-            Settings.Default.PreviousConnectionInterface = "USB Endcap";
             using (var pty = new Pty(model))
             {
-                try
+                WithEndcapConnectedForm(pty, form =>
                 {
-                    Ui.WithMainForm(form =>
-                    {
-                        var portStatus = Ui.Get<Label>(Ui.Get<UsbConnectionControl>(form, "usbConnectionControl"), "label_COMPortStatus");
-                        Assert.Equal(ConnectionType.UsbEndcap, GlobalConfig.ConnectionInterface);
-
-                        // As Button_ComPortOpenClose_Click opens the chosen port.
-                        Assert.True(Ui.On(form, () => SerialPortHelper.OpenPort(pty.PortName)));
-                        Assert.True(Ui.Until(form, () => portStatus.Text == "COM Port Open"));
-
-                        // RESET: '@' x3, then the announcement; Windows would now raise DataReceived.
-                        ResetAndWaitForTheAnnouncement(pty);
-                        Ui.On(form, () => Ui.Call(form, "OnAsyncUsbEndcapDataReceived", SerialPortHelper.SerialPort, EventArgs.Empty));
-
-                        Assert.IsType(tx, GlobalConfig.ConnectedTx);
-                        Assert.IsType(protocol, GlobalConfig.SerialProtocol);
-                        var banner = Ui.Get<Label>(form, "label_ConfigBanner");
-                        Assert.True(Ui.Until(form, () => banner.Text == "Configuration Synced"), Ui.On(form, () => banner.Text));
-                        Assert.Equal(firmware, Ui.On(form, () => Ui.Get<Label>(form, "label_FirmwareVersion").Text));
-                    });
-                }
-                finally
-                {
-                    // The form disconnected the transmitter and closed the port as it closed.
-                    Unplug();
-                    Settings.Default.PreviousConnectionInterface = previousInterface;
-                    Settings.Default.PreviousComPort = previousPort;
-                    Settings.Default.Save();
-                }
+                    Assert.IsType(tx, GlobalConfig.ConnectedTx);
+                    Assert.IsType(protocol, GlobalConfig.SerialProtocol);
+                    Assert.Equal(firmware, Ui.On(form, () => Ui.Get<Label>(form, "label_FirmwareVersion").Text));
+                });
             }
+        }
+
+        [Fact]
+        public void ALegacyTransmittersBatteryIsReadAtMnfAndALineTypedAtDbgReachesIt()
+        {
+            using (var pty = new Pty("LegacyDorneLin20"))
+            {
+                WithEndcapConnectedForm(pty, form =>
+                {
+                    var vBat = Ui.Get<TextBox>(form, "textBox_VBatResult");
+                    Ui.On(form, () => Ui.Get<Button>(form, "button_ReadBatteryVoltage").PerformClick());
+                    Assert.True(Ui.Until(form, () => vBat.Text == "3.60V"), Ui.On(form, () => vBat.Text));
+
+                    var debug = Ui.Get<TextBox>(form, "textBox_DebugRxData");
+                    var line = Ui.Get<TextBox>(form, "textBox_LegacyTxData");
+                    Ui.On(form, () =>
+                    {
+                        Ui.Get<TextBox>(form, "textBox_Password").Text = "DBG";
+                        debug.Clear();
+                        // The identity command: the transmitter echoes it and prints its variant.
+                        line.Text = "ab24";
+                        Ui.Get<Button>(form, "button_LegacyTxSend").PerformClick();
+                        Assert.Equal("", line.Text);
+                    });
+                    Assert.True(Ui.Until(form, () => debug.Text.Contains("ab24") && debug.Text.Contains("Variant: ")), Ui.On(form, () => debug.Text));
+                }, "MNF");
+            }
+        }
+
+        /// <summary>
+        /// Opens the main form on the "USB Endcap" tab, opens the endcap's port there and presses
+        /// RESET; once the announcement waits, raises DataReceived as Windows would, and runs the
+        /// body when the configuration has been read.
+        /// </summary>
+        private static void WithEndcapConnectedForm(Pty pty, Action<DorneLinConfigForm> body, string password = "123")
+        {
+            Ui.WithMainForm(form =>
+            {
+                Assert.Equal(ConnectionType.UsbEndcap, GlobalConfig.ConnectionInterface);
+                Ui.OpenPortOnUsbTab(form, pty);
+                ResetAndWaitForTheAnnouncement(pty);
+                Ui.RaiseDataReceived();
+                var banner = Ui.Get<Label>(form, "label_ConfigBanner");
+                Assert.True(Ui.Until(form, () => banner.Text == "Configuration Synced"), Ui.On(form, () => banner.Text));
+                body(form);
+            }, previousInterface: "USB Endcap", password: password);
         }
 
         /// <summary>Opens the endcap's port, presses RESET and drops the announcement.</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using HelperLibrary;
 using HelperLibrary.EventArg;
@@ -12,7 +11,6 @@ using ZenriNix;
 using ZenriNix.Helpers.PowerTrackbarHelp;
 using ZenriNix.Helpers.TxSettingHelp;
 using ZenriNix.Transmitters;
-using DorneLinConfig.Properties;
 
 namespace DorneLinConfig.Tests
 {
@@ -20,67 +18,13 @@ namespace DorneLinConfig.Tests
     [Collection("Transmitter")]
     public class WindowsBleTests
     {
-        private static SimulatedTransmitter DorneLin50()
-        {
-            return new SimulatedTransmitter("MB2_DorneLin50") { AdvertisedName = "DorneLin50-5A01", BluetoothAddress = 0x0004A35A5A01, Rssi = -58, OverBle = true };
-        }
-
-        /// <summary>
-        /// Runs the main form (Ui.WithMainForm) with only the given transmitters in range, selects
-        /// the Windows 10 Bluetooth tab, waits for the scan list, runs the body, then restores the
-        /// statics. The body reaches the controls through Ui.On and waits with Ui.Until.
-        /// </summary>
-        private static void WithScanningForm(List<SimulatedTransmitter> inRange, Action<DorneLinConfigForm, BleWindowsConnectionControl, ListBox> body)
-        {
-            WithForm(inRange, form =>
-            {
-                var ble = Ui.Get<BleWindowsConnectionControl>(form, "bleWindowsConnectionControl");
-                var list = Ui.Get<ListBox>(ble, "listBox_Devices");
-                Ui.On(form, () => Ui.Get<TabControl>(form, "tabControl_CommsInterface").SelectedIndex = 0);
-                Assert.True(Ui.Until(form, () => list.Items.Count == inRange.Count));
-                body(form, ble, list);
-            });
-        }
-
-        private static void WithForm(List<SimulatedTransmitter> inRange, Action<DorneLinConfigForm> body)
-        {
-            var savedAir = Air.InRange;
-            var savedInterface = Settings.Default.PreviousConnectionInterface;
-            var savedFilter = WindowsBleWatcher.NameFilter;
-            Air.InRange = inRange;
-            Settings.Default.PreviousConnectionInterface = "default";
-            try
-            {
-                Ui.WithMainForm(body);
-            }
-            finally
-            {
-                Air.InRange = savedAir;
-                WindowsBleWatcher.NameFilter = savedFilter;
-                Settings.Default.PreviousConnectionInterface = savedInterface;
-                Settings.Default.Save();
-                GlobalConfig.NewBleTxType = DorneLinType.None;
-            }
-        }
-
-        /// <summary>Connects to the first transmitter listed and waits for its configuration.</summary>
-        private static void Connect(DorneLinConfigForm form, BleWindowsConnectionControl ble, ListBox list)
-        {
-            Ui.On(form, () =>
-            {
-                list.SelectedIndex = 0;
-                Ui.Call(ble, "Button_Connect_Click", ble, EventArgs.Empty);
-            });
-            Assert.True(Ui.Until(form, () => Ui.Get<Label>(form, "label_ConfigBanner").Text == "Configuration Synced", 15000));
-        }
-
         [Fact]
         public void ConnectReadsTheDorneLin50AndSyncWritesTheChangedFrequencyAndPowerToIt()
         {
-            var tx = DorneLin50();
-            WithScanningForm(new List<SimulatedTransmitter> { tx }, (form, ble, list) =>
+            var tx = Ui.DorneLin50();
+            Ui.WithConnectedForm(tx, form =>
             {
-                Connect(form, ble, list);
+                var list = Ui.Get<ListBox>(Ui.Get<BleWindowsConnectionControl>(form, "bleWindowsConnectionControl"), "listBox_Devices");
                 int expectedFrequency = 0, expectedUser = 0, flashCoil = 0;
                 Ui.On(form, () =>
                 {
@@ -103,7 +47,7 @@ namespace DorneLinConfig.Tests
                     Assert.Equal(PowerTrackBarHelper.GetPhystValue(trackBar.Minimum * 10), expectedUser);
 
                     flashCoil = TxSettingHelper.GetSetting(Setting.WriteToFlash).RegisterAdd;
-                    Ui.Call(form, "Button_Sync_Click", form, EventArgs.Empty);
+                    Ui.Get<Button>(form, "button_Sync").PerformClick();
                 });
                 Assert.True(Ui.Until(form, () => !GlobalConfig.TxIsConnected && list.Items.Count == 1, 15000));
                 Assert.Equal(expectedFrequency, tx.HoldingRegisters[4] & 0xFF);
@@ -117,15 +61,17 @@ namespace DorneLinConfig.Tests
         [Fact]
         public void ConnectToATransmitterThatLeftRangeFailsAndScanningRestarts()
         {
-            var tx = DorneLin50();
-            WithScanningForm(new List<SimulatedTransmitter> { tx }, (form, ble, list) =>
+            var tx = Ui.DorneLin50();
+            Ui.WithMainForm(form =>
             {
+                var list = Ui.ScanOverWindowsBle(form);
+                var ble = Ui.Get<BleWindowsConnectionControl>(form, "bleWindowsConnectionControl");
                 var info = Ui.Get<Label>(ble, "label_Information");
                 Ui.On(form, () =>
                 {
                     list.SelectedIndex = 0;
                     Air.InRange.Remove(tx);
-                    Ui.Call(ble, "Button_Connect_Click", ble, EventArgs.Empty);
+                    Ui.Get<Button>(ble, "button_Connect").PerformClick();
                 });
                 Assert.True(Ui.Until(form, () => info.Text.Contains("Failed to connect to DorneLin50-5A01")));
                 Assert.True(Ui.Until(form, () => info.Text.Contains("Scanning for DorneLin devices"), 5000));
@@ -135,7 +81,7 @@ namespace DorneLinConfig.Tests
                     Assert.Empty(list.Items);
                     Assert.False(GlobalConfig.TxIsConnected);
                 });
-            });
+            }, new List<SimulatedTransmitter> { tx });
         }
 
         [Fact]
@@ -161,8 +107,7 @@ namespace DorneLinConfig.Tests
         [Fact]
         public void PairWithDeviceAsyncPairsATransmitterInRange()
         {
-            var tx = DorneLin50();
-            tx.BluetoothAddress = 0x0004A35A5AFE;
+            var tx = Ui.OverBle("MB2_DorneLin50", "DorneLin50-5A01", 0x0004A35A5AFE);
             var saved = Air.InRange;
             Air.InRange = new List<SimulatedTransmitter> { tx };
             try
@@ -185,7 +130,7 @@ namespace DorneLinConfig.Tests
         public void NewBleTxConnectedTakesTheModelFromTheFirstTenCharactersOfTheName()
         {
             // The form opens on the USB tab, so the handler writes no '?' to a BLE link.
-            WithForm(new List<SimulatedTransmitter>(), form => Ui.On(form, () =>
+            Ui.WithMainForm(form => Ui.On(form, () =>
             {
                 var cases = new Dictionary<string, DorneLinType>
                 {
@@ -201,7 +146,7 @@ namespace DorneLinConfig.Tests
                     Ui.Call(form, "NewBleTxConnected", form, new StringEventArgs(c.Key));
                     Assert.Equal(c.Value, GlobalConfig.NewBleTxType);
                 }
-            }));
+            }), new List<SimulatedTransmitter>());
         }
     }
 }

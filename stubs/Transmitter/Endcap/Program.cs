@@ -1,7 +1,9 @@
 // Stand-in for the USB endcap (a device this machine does not have): serves one simulated
 // transmitter on stdin/stdout as raw bytes; plug.sh links them to a pseudo-terminal with socat.
-//   Endcap.exe endcap [MODEL]   the transmitter behind a USB endcap (default MB2_DorneLin20);
-//                               it resets at start and on SIGUSR1 (the endcap's RESET button)
+//   Endcap.exe endcap [MODEL [FLASHFILE]]
+//                               the transmitter behind a USB endcap (default MB2_DorneLin20);
+//                               it resets at start and on SIGUSR1 (the endcap's RESET button), and
+//                               on SIGUSR2 writes its 64 KB flash to FLASHFILE
 //   Endcap.exe dongle [NAME...] a BLED112 dongle hearing the transmitters in Air.InRange (Bled112.cs);
 //                               those advertised as NAME connect but never answer
 using System;
@@ -21,17 +23,17 @@ namespace TransmitterSim.Endcap
             switch (mode)
             {
                 case "endcap":
-                    return RunEndcap(args.Length > 1 ? args[1] : "MB2_DorneLin20");
+                    return RunEndcap(args.Length > 1 ? args[1] : "MB2_DorneLin20", args.Length > 2 ? args[2] : null);
                 case "dongle":
                     new Bled112(Console.OpenStandardInput(), Console.OpenStandardOutput(), args.Skip(1)).Run();
                     return 0;
                 default:
-                    Console.Error.WriteLine("usage: Endcap.exe endcap [MODEL] | dongle [NAME...]");
+                    Console.Error.WriteLine("usage: Endcap.exe endcap [MODEL [FLASHFILE]] | dongle [NAME...]");
                     return 2;
             }
         }
 
-        private static int RunEndcap(string model)
+        private static int RunEndcap(string model, string flashFile)
         {
             var transmitter = new SimulatedTransmitter(model);
             Stream output = Console.OpenStandardOutput();
@@ -45,6 +47,10 @@ namespace TransmitterSim.Endcap
                 }
             };
 
+            if (flashFile != null)
+            {
+                OnSignal(Signum.SIGUSR2, () => File.WriteAllBytes(flashFile, transmitter.Flash));
+            }
             OnSignal(Signum.SIGUSR1, transmitter.Reset);
             transmitter.Reset();
             Pump(Console.OpenStandardInput(), transmitter.Input);
