@@ -73,6 +73,9 @@ namespace DorneLinConfig.Tests
                 }
                 Thread.Sleep(20);
             }
+            // The transmitter resets as the endcap program starts: '@' three times 200 ms apart, then
+            // its announcement. Let that pass, so a port opened next hears only what follows.
+            if (model != null) Thread.Sleep(800);
             Directory.CreateDirectory(mById);
             Run("ln", $"-s {PortName} {Path.Combine(mById, byIdName)}");
             SerialDevice.ByIdFolder = mById;
