@@ -335,8 +335,8 @@ namespace DorneLinConfig
 
             ScanningForBleDevices = false;
 
-            // Each step that fails resets the dongle and restarts scanning, but execution still
-            // continues to the next step afterwards.
+            // Each step that fails resets the dongle and restarts scanning, and the connect stops
+            // there.
             try
             {
                 await mBleDongleHelper.StopScanningAsync();
@@ -346,6 +346,7 @@ namespace DorneLinConfig
                 label_Information.Text = $"Dongle comms failed. Resetting dongle.\n\nPlease wait...";
                 await mBleDongleHelper.ResetDongleAsync();
                 await StartScanningAsync();
+                return;
             }
 
             try
@@ -357,6 +358,7 @@ namespace DorneLinConfig
                 label_Information.Text = $"Failed to connect to device. Resetting dongle.\n\nPlease wait...";
                 await mBleDongleHelper.ResetDongleAsync();
                 await StartScanningAsync();
+                return;
             }
 
             try
@@ -368,6 +370,7 @@ namespace DorneLinConfig
                 label_Information.Text = $"Failed to start read stream. Resetting dongle.\n\nPlease wait...";
                 await mBleDongleHelper.ResetDongleAsync();
                 await StartScanningAsync();
+                return;
             }
 
             switch (ZenriNix.GlobalConfig.AppMode)
@@ -419,8 +422,8 @@ namespace DorneLinConfig
                 }
 
                 Point position = new Point(e.Bounds.X + e.Bounds.Height + 2, e.Bounds.Y + 3);
-                e.Graphics.DrawString(dataRow["Device"].ToString(),
-                    new Font("Segoe UI Semibold", 8, FontStyle.Regular), new SolidBrush(Color.Black), position);
+                using (Font font = new Font("Segoe UI Semibold", 8, FontStyle.Regular))
+                    e.Graphics.DrawString(dataRow["Device"].ToString(), font, Brushes.Black, position);
             }
             catch
             {

@@ -403,7 +403,8 @@ namespace DorneLinConfig
                 }
 
                 Point pt = new Point(e.Bounds.X + e.Bounds.Height + 2, e.Bounds.Y + 3);
-                e.Graphics.DrawString(dataRowView["Device"].ToString(), new Font("Segoe UI Semibold", 8), new SolidBrush(Color.Black), pt);
+                using (Font font = new Font("Segoe UI Semibold", 8))
+                    e.Graphics.DrawString(dataRowView["Device"].ToString(), font, Brushes.Black, pt);
             }
             catch
             {
@@ -510,9 +511,10 @@ namespace DorneLinConfig
             {
                 mBleWatcher.StopListening();
                 ScanningForBleDevices = false;
-                ClearFoundDeviceListBox();
-                listBox_Devices.Invalidate();
             }
+
+            ClearFoundDeviceListBox();
+            listBox_Devices.Invalidate();
         }
     }
 }

@@ -278,8 +278,8 @@ namespace DorneLinConfig
             try
             {
                 // The size and offsets trim the window border from the copied screen area.
-                Bitmap myImage = new Bitmap(Width-20,Height-11);
-                Graphics graphics = Graphics.FromImage(myImage);
+                using Bitmap myImage = new Bitmap(Width-20,Height-11);
+                using Graphics graphics = Graphics.FromImage(myImage);
                 graphics.CopyFromScreen(Location.X+10,Location.Y + 1,0,0, new Size(Width-10,Height-11),CopyPixelOperation.SourceCopy);
                 
                 var fileName = screenShotPath + "\\" + DateTimeHelper.GetFormattedDateTime1() + " " +

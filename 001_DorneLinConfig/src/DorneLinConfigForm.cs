@@ -368,11 +368,11 @@ namespace DorneLinConfig
 
                 // Per-user uninstall entries; the key opened here is read-only, and only the
                 // subkey below is opened writable.
-                var rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall"); 
+                using var rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall"); 
                 string[] skNames = rk.GetSubKeyNames();
                 for (int i = 0; i < skNames.Length; i++)
                 {
-                    var sk = rk.OpenSubKey(skNames[i], true);
+                    using var sk = rk.OpenSubKey(skNames[i], true);
                     object DisplayNameobject = sk.GetValue("DisplayName");
                     string _name = AppIconFile;
 

@@ -404,12 +404,17 @@ namespace DorneLinConfig
             if (receiveData == "@")
             {
                 // The handler is unsubscribed before the handshake, so the bootloader's own
-                // replies are not taken as a new '@' announcement.
+                // replies are not taken as a new '@' announcement; a failed handshake subscribes
+                // it again.
                 UnsubscribeFromDataEvent();
                 if (await RunBootloaderAsync())
                 {
                     TxIsConnected = true;
                     OnTxConnected(new EventArgs());
+                }
+                else
+                {
+                    SubscribeToDataEvent();
                 }
             }
         }
@@ -468,6 +473,7 @@ namespace DorneLinConfig
                 TxIsConnected = false;
                 ThreadSafeHelper.UpdateTextThreadSafe(label_Information, this, "Connection failed.\n\nPlease try to connect to DorneLin again");
             }
+            SubscribedToUsbEndcapAsyncDataReceived = true;
         }
 
         private async void FirmwareUploadControl_TxConnected(object sender, EventArgs e)
@@ -528,7 +534,7 @@ namespace DorneLinConfig
             }
             else
             {
-                fileDialog.InitialDirectory = _filePath;
+                fileDialog.InitialDirectory = Path.GetDirectoryName(_filePath);
             }
 
             fileDialog.Filter = "Text Files (*.txt)|*.txt";
@@ -552,12 +558,15 @@ namespace DorneLinConfig
                 {
                     //If the file is specified but can't be read, display a message to the user.
                     MessageBox.Show("The file could not be read:\n\n" + ex.Message, AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // The previous image is not used in its place.
+                    ValidImageSelcted = false;
+                    label_Information.Text = label_FileName.Text = "";
+                    return;
                 }
                 label_Information.Text = "";
                 label_FileName.Text = "";
-                // The file is parsed even when reading it failed, in which case the data from the
-                // previous file is used. The layout depends on TxType, so the image should be
-                // chosen after the device is connected.
+                // The layout depends on TxType, so the image should be chosen after the device is
+                // connected.
                 ValidImageSelcted = ParseTextFile();
             }
         }
@@ -895,6 +904,15 @@ namespace DorneLinConfig
             mApplicationData1.Clear();
             mApplicationData2.Clear();
             mInterruptData.Clear();
+            // A vector the file leaves out stays erased, whatever an earlier file set.
+            foreach (ushort address in _interruptVectors_DorneLin50.Keys.ToList())
+            {
+                _interruptVectors_DorneLin50[address] = new string[] { "FF", "FF" };
+            }
+            foreach (ushort address in _interruptVectors_DorneLin20_DorneLin30.Keys.ToList())
+            {
+                _interruptVectors_DorneLin20_DorneLin30[address] = new string[] { "FF", "FF" };
+            }
 
             try
             {
@@ -943,9 +961,8 @@ namespace DorneLinConfig
                                     // The vectors arrive as byte pairs, and ++dataIndex takes the
                                     // high byte of each pair. An odd number of bytes throws an
                                     // index exception, which is caught below. Each vector
-                                    // overwrites an entry in a static dictionary, so values from a
-                                    // previous file stay in place for any vector the new file
-                                    // leaves out.
+                                    // overwrites its entry in a static dictionary, which the parse
+                                    // reset to erased at its start.
                                     _interruptVectors_DorneLin50[address] = new string[] { data[dataIndex], data[++dataIndex] };
                                     // byteCount goes up once per two-byte vector, so the "bytes
                                     // parsed" figure undercounts the vector table by half.

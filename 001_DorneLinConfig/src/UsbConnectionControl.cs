@@ -121,9 +121,9 @@ namespace DorneLinConfig
 
                 foreach (Object str in comboBox_ComPortSelect.Items)
                 {
-                    // Matches by substring against the long names, and the last match wins, so
-                    // "COM1" also matches "COM10".
-                    if(str.ToString().Contains(PrevPort))
+                    // Matches the short name at the start of the long name, so "COM1" does not
+                    // match "COM10".
+                    if(str.ToString().StartsWith(PrevPort + " "))
                     {
                        i = comboBox_ComPortSelect.Items.IndexOf(str);
                     }

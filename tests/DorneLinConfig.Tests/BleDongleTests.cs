@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using HelperLibrary;
+using HelperLibrary.EventArg;
 using Xunit;
 using ZenriNix;
 
@@ -78,6 +79,20 @@ namespace DorneLinConfig.Tests
                     var list = Ui.Get<ListBox>(tab, "listBox_Devices");
                     // The name filter hides the headset.
                     Assert.True(Ui.Until(form, () => list.Items.Count == 4), "the scan list did not fill");
+
+                    // A transmitter heard a moment ago that has left the range: the connect times
+                    // out, the dongle is reset and the tab scans again, and nothing is connected.
+                    var info = Ui.Get<Label>(tab, "label_Information");
+                    Ui.On(form, () =>
+                    {
+                        Ui.Call(tab, "BLED112Dongle_DeviceDiscovered", tab, new DongleBleDeviceEventArgs(new DongleBleDevice(DateTimeOffset.Now, new byte[] { 9, 9, 9, 9, 4, 0 }, "DorneLin20-0909", -60)));
+                        list.SelectedIndex = 4;
+                        Ui.Get<Button>(tab, "button_Connect").PerformClick();
+                    });
+                    Assert.True(Ui.Until(form, () => info.Text.StartsWith("Failed to connect to device")), Ui.On(form, () => info.Text));
+                    Assert.True(Ui.Until(form, () => info.Text.Contains("Scanning for DorneLin devices") && list.Items.Count == 4, 15000), Ui.On(form, () => info.Text));
+                    Assert.False(Ui.Until(form, () => tab.ConnectedToBleDevice || !info.Text.Contains("Scanning for DorneLin devices"), 8000), Ui.On(form, () => info.Text));
+
                     Ui.On(form, () =>
                     {
                         list.SelectedIndex = Enumerable.Range(0, 4).Single(i => (string)((DataRowView)list.Items[i])["Device"] == "DorneLin50-5A01");

@@ -32,6 +32,8 @@ namespace DorneLinConfig.Tests
                 Assert.Equal(AppMode.FirwareUpdate, GlobalConfig.AppMode);
 
                 string path = Ui.RepositoryPath("stubs/Transmitter/" + file);
+                // An image chosen first that sets one more vector than the one programmed.
+                SelectImage(form, fw, "@4400\n31 40\n@FFFC\n11 22 00 44\nq\n");
                 SelectImage(form, fw, File.ReadAllText(path));
                 Assert.Matches("^[0-9]+ bytes parsed", Ui.On(form, () => Ui.Get<Label>(fw, "label_Information").Text));
 
@@ -57,6 +59,13 @@ namespace DorneLinConfig.Tests
                     Ui.On(form, () => Ui.Call(form, "FirmwareModeButton_Click", form, EventArgs.Empty));
                     Ui.OpenPortOnUsbTab(form, endcap);
 
+                    // DataReceived raised only once the announcement came: the bootloader window has
+                    // closed, so the handshake fails, and the next RESET is heard again.
+                    UsbEndcapTests.ResetAndWaitForTheAnnouncement(endcap);
+                    Ui.RaiseDataReceived();
+                    Assert.Equal(new[] { "Connection Lost.\n\nPlease try again." }, dialogs.Texts);
+                    Assert.False(fw.TxIsConnected);
+
                     // RESET sends '@' three times, 200 ms apart; at the first one Windows raises DataReceived.
                     endcap.Reset();
                     Assert.True(SpinWait.SpinUntil(() => SerialPortHelper.SerialPort.BytesToRead > 0, 5000), "no '@'");
@@ -67,7 +76,7 @@ namespace DorneLinConfig.Tests
                     Ui.On(form, () => Ui.Get<Button>(fw, "button_Program").PerformClick());
                     Assert.True(Ui.Until(form, () => !fw.UploadInProgress && !fw.TxIsConnected, 30000));
                     Assert.Equal(ExpectedFlash(path, false), endcap.Flash());
-                    Assert.Empty(dialogs.Texts);
+                    Assert.Single(dialogs.Texts);
                 }, previousInterface: "USB Endcap");
             }
         }

@@ -182,7 +182,7 @@ namespace DorneLinConfig.Tests
         /// Presses RESET and waits until the port has been quiet for longer than the 200 ms between
         /// the '@'s, with at least "@@@" and an announcement waiting in its buffer.
         /// </summary>
-        private static void ResetAndWaitForTheAnnouncement(Pty pty)
+        internal static void ResetAndWaitForTheAnnouncement(Pty pty)
         {
             pty.Reset();
             int count = -1;
