@@ -175,8 +175,10 @@ namespace DorneLinConfig
             // This waits for any heartbeat voltage read in progress to finish, so the save does
             // not share the serial link with it.
             await HeartbeatServiceCompletion();
-            await GlobalConfig.SerialProtocol.SaveTxSettingsAsync();
-            DisplayNotification("Settings successfully synced");
+            if (await GlobalConfig.SerialProtocol.SaveTxSettingsAsync())
+            {
+                DisplayNotification("Settings successfully synced");
+            }
         }
 
         private async Task GetSettingsAsync()

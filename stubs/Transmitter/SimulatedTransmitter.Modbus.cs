@@ -11,6 +11,10 @@ namespace TransmitterSim
         private const byte IllegalFunction = 1;
         private const byte IllegalDataAddress = 2;
         private const byte IllegalDataValue = 3;
+        private const byte SlaveDeviceFailure = 4;
+
+        /// <summary>For tests: the next register write (06 or 16) is answered 04 (slave device failure) and not written.</summary>
+        public bool RejectNextWrite { get; set; }
 
         /// <summary>
         /// Takes one frame off the front of the receive buffer when it is complete. The length
@@ -97,6 +101,11 @@ namespace TransmitterSim
             int start = (f[2] << 8) | f[3];
             int value = (f[4] << 8) | f[5];
             var reply = new List<byte> { f[0], function };
+            if ((function == 0x06 || function == 0x10) && RejectNextWrite)
+            {
+                RejectNextWrite = false;
+                return Exception(f, SlaveDeviceFailure);
+            }
 
             switch (function)
             {

@@ -59,6 +59,32 @@ namespace DorneLinConfig.Tests
         }
 
         [Fact]
+        public void ASyncWhoseWriteTheTransmitterRefusesIsReportedAndWritesNoFlash()
+        {
+            var tx = Ui.DorneLin50();
+            ushort frequencyRegister = tx.HoldingRegisters[4];
+            Ui.WithConnectedForm(tx, form =>
+            {
+                int flashCoil = 0;
+                using (var dialogs = new Dialogs())
+                {
+                    Ui.On(form, () =>
+                    {
+                        var frequency = Ui.Get<ComboBox>(form, "comboBox_Frequency");
+                        frequency.SelectedIndex = Enumerable.Range(0, frequency.Items.Count).OrderBy(i => double.Parse(frequency.Items[i].ToString())).Last();
+                        flashCoil = TxSettingHelper.GetSetting(Setting.WriteToFlash).RegisterAdd;
+                        tx.RejectNextWrite = true;
+                        Ui.Get<Button>(form, "button_Sync").PerformClick();
+                    });
+                    Assert.True(Ui.Until(form, () => dialogs.Texts.Contains("Saving Settings Failed\n\nPlease reset transmitter."), 15000));
+                }
+                Assert.True(Ui.Until(form, () => !GlobalConfig.TxIsConnected, 15000));
+                Assert.False(tx.Coils[flashCoil]);
+                Assert.Equal(frequencyRegister, tx.HoldingRegisters[4]);
+            });
+        }
+
+        [Fact]
         public void ConnectToATransmitterThatLeftRangeFailsAndScanningRestarts()
         {
             var tx = Ui.DorneLin50();

@@ -76,12 +76,13 @@ namespace ZenriNix.DataModels
         }
 
         /// <summary>
-        /// Position of IntValue in RangeDictionary's enumeration order, or -1 if it is absent.
+        /// Position of IntValue in RangeDictionary's enumeration order, or -1 if it is absent or
+        /// no range was built yet.
         /// </summary>
         private int GetSelectedIndexOfNewValue()
         {
             int retVal = 0;
-            foreach (KeyValuePair<string, int> pair in RangeDictionary)
+            foreach (KeyValuePair<string, int> pair in RangeDictionary ?? new Dictionary<string, int>())
             {
                 if (pair.Value == IntValue)
                 {

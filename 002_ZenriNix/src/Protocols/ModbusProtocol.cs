@@ -174,8 +174,8 @@ namespace ZenriNix.Protocols
         {
             try
             {
-                // The first exception stops the loop. Settings already written keep their updated
-                // current values, and the flash write below is skipped.
+                // The first exception or failed write stops the loop. Settings already written keep
+                // their updated current values, and the flash write below is skipped.
                 foreach (KeyValuePair<string, TxSettingModel> setting in GlobalConfig.ConnectedTx.TxSettings)                //Update all TxSettingHelper objects that were changed and send the new setting to the Tx
                 {
                     string key = setting.Key;                                                                           // key = setting name
@@ -189,7 +189,10 @@ namespace ZenriNix.Protocols
                             int byteLength = setting.Value.MaxStringLength;                                         // get settign string length
                             string newStringValue = setting.Value.StringValue;
                             
-                            await SendNewStringSettingValueAsync(newStringValue, regAdd, regType, byteLength);      // send new setting value
+                            if (!await SendNewStringSettingValueAsync(newStringValue, regAdd, regType, byteLength)) // send new setting value
+                            {
+                                throw new Exception("Write failed");
+                            }
 
                             setting.Value.StringCurrentValue = setting.Value.StringValue;                           // update current value
                         }
@@ -202,7 +205,10 @@ namespace ZenriNix.Protocols
                             RegisterByte regByte = setting.Value.RegisterByte;                                      // get register byte
                             int newValue = setting.Value.IntValue;                                                  // get new int value for setting
 
-                            await SendNewIntSettingValueAsync(newValue, regAdd, regType, regByte);                  // send new setting value
+                            if (!await SendNewIntSettingValueAsync(newValue, regAdd, regType, regByte))             // send new setting value
+                            {
+                                throw new Exception("Write failed");
+                            }
 
                             setting.Value.IntCurrentValue = setting.Value.IntValue;                                 // update current value
 

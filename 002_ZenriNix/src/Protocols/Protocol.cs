@@ -100,9 +100,9 @@ namespace ZenriNix.Protocols
 
                     newLine = newLine.Replace(": ", ":");
                     // A value that itself holds a colon is cut at that colon; a repeated name
-                    // makes Add throw.
+                    // makes Add throw. A line left without a colon, such as "a=b", is skipped.
                     var sub = newLine.Split(':');
-                    valueLines.Add(sub[0], sub[1]);
+                    if (sub.Length > 1) valueLines.Add(sub[0], sub[1]);
                 }
             }
             return valueLines;

@@ -145,7 +145,7 @@ namespace ZenriNix.Helpers.LifetimeRangeHelp
                 //Calculate SoC depending on the device type
                 switch (ConfigValue & 0xF0FF0000)
                 {
-                    case 0x02000000: //DorneLin20
+                    case 0x00200000: //DorneLin20
                         double[] DorneLin20PulsingMultiple_1s_5s_10s_15s = { 1, 2.772, 5.706, 8.56 };
                         // Rates 0-3 index the table directly. Above that the last entry is scaled
                         // linearly, so rate 6 gives 6 * 8.56 / 3 = 17.12.
@@ -164,7 +164,7 @@ namespace ZenriNix.Helpers.LifetimeRangeHelp
                         ChargedCap = (14567 * Math.Pow(PowerLevel, -1.2413) * PulseMultiple);
                         ChargedCap /= 24;
                         break;
-                    case 0x102100000: //DorneLin50
+                    case 0x10210000: //DorneLin50
                         double[] DorneLin50PulsingMultiple_1s_5s_10s_15s = { 1, 2.5, 5, 7.5 };
                         PulseMultiple = PulseRate  < DorneLin50PulsingMultiple_1s_5s_10s_15s.Length ? DorneLin50PulsingMultiple_1s_5s_10s_15s[PulseRate] : PulseRate * DorneLin50PulsingMultiple_1s_5s_10s_15s[DorneLin50PulsingMultiple_1s_5s_10s_15s.Length - 1] / (DorneLin50PulsingMultiple_1s_5s_10s_15s.Length - 1);
                         if (PulseRate != 0) { PulseMultiple *= PulsingTimeMultiple; }

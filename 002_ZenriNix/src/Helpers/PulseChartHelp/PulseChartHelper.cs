@@ -98,7 +98,9 @@ namespace ZenriNix.Helpers.PulseChartHelp
                         }
                     }
 
-                    while (cycleTime < ChartTime)
+                    // A scheme with neither on-cycles nor off-time has nothing to draw, and each half
+                    // cycle ends at the chart's end, so a zero amplitude draws a flat line.
+                    while (cycleTime < ChartTime && (onCycles > 0 || offTimePoints > 0))
                     {
                         // Each pulse has 2 * onCycles half cycles; pulsed schemes ramp up in
                         // quarter steps of full amplitude.
@@ -114,8 +116,8 @@ namespace ZenriNix.Helpers.PulseChartHelp
                         while (cycleCounter > 0)
                         {
                             // Each inner loop runs until the sine changes sign, so one loop is one
-                            // half cycle.
-                            while (sine >= 0)
+                            // half cycle, or until the chart ends.
+                            while (sine >= 0 && cycleTime < ChartTime)
                             {
                                 if (dataPointIndex < dataPoints.Length)
                                 {
@@ -135,7 +137,7 @@ namespace ZenriNix.Helpers.PulseChartHelp
                             }
                             cycleCounter--;
 
-                            while (sine <= 0)
+                            while (sine <= 0 && cycleTime < ChartTime)
                             {
                                 if (dataPointIndex < dataPoints.Length)
                                 {
@@ -164,7 +166,7 @@ namespace ZenriNix.Helpers.PulseChartHelp
                             while (cycleCounter > 0)
                             {
                                 //Positive half cycle
-                                while (sine >= 0)
+                                while (sine >= 0 && cycleTime < ChartTime)
                                 {
                                     if (dataPointIndex < dataPoints.Length)
                                     {
@@ -186,7 +188,7 @@ namespace ZenriNix.Helpers.PulseChartHelp
                                 cycleCounter--;
 
                                 //negative half cycle
-                                while (sine <= 0)
+                                while (sine <= 0 && cycleTime < ChartTime)
                                 {
                                     if (dataPointIndex < dataPoints.Length)
                                     {

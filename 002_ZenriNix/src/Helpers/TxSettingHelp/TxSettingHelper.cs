@@ -298,8 +298,8 @@ namespace ZenriNix.Helpers.TxSettingHelp
                 return;
             }
 
-            // Integer division by 10; a sum below 10 gives 0 and an infinite period.
-            var freq = (GetIntValue(Setting.Frequency) + GlobalConfig.ConnectedTx.FrequencyOffset)/10;
+            // The sum is in tenths of a hertz; a sum of 0 gives an infinite period.
+            var freq = (GetIntValue(Setting.Frequency) + GlobalConfig.ConnectedTx.FrequencyOffset)/10f;
 
             var period = 1f / freq;
 
