@@ -202,6 +202,7 @@ namespace HelperLibrary
                             // Add new device
                             BleDongleHelper.FoundDeviceList.Add(device);
                             OnDeviceDiscovered(new DongleBleDeviceEventArgs(device));
+                            OnNewDeviceDiscovered(new DongleBleDeviceEventArgs(device));
                         }
                     }
                 }
@@ -414,9 +415,9 @@ namespace HelperLibrary
                             throw ex;
                         }
                     }
-                }
 
-                TxIsConnected = true;
+                    TxIsConnected = true;
+                }
             }
         }
 
@@ -472,7 +473,8 @@ namespace HelperLibrary
             }
             else
             {
-                return Encoding.ASCII.GetBytes(dongleData);
+                // Each character holds one received byte, 0 to 255.
+                return dongleData.Select(x => (byte)x).ToArray();
             }
         }
 

@@ -17,9 +17,9 @@ namespace HelperLibrary
             {
                 // Only the last subscriber's Target is checked; a Control target makes the whole
                 // delegate run on that control's UI thread.
-                if (NewTxRxData.Target is Control)
+                if (handler.Target is Control)
                 {
-                    (NewTxRxData.Target as Control).Invoke(NewTxRxData, this, e);
+                    (handler.Target as Control).Invoke(handler, this, e);
                 }
                 else
                 {

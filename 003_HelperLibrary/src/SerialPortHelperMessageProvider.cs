@@ -17,9 +17,9 @@ namespace HelperLibrary
             if (handler != null)
             {
                 // Invoke blocks the calling thread until the UI thread runs the handlers.
-                if (NewTxRxData.Target is Control)
+                if (handler.Target is Control)
                 {
-                    (NewTxRxData.Target as Control).Invoke(NewTxRxData, this, e);
+                    (handler.Target as Control).Invoke(handler, this, e);
                 }
                 else
                 {
@@ -37,9 +37,9 @@ namespace HelperLibrary
             EventHandler<BoolEventArgs> handler = PortOpened;
             if (handler != null)
             {
-                if (PortOpened.Target is Control)
+                if (handler.Target is Control)
                 {
-                    (PortOpened.Target as Control).Invoke(PortOpened, this, e);
+                    (handler.Target as Control).Invoke(handler, this, e);
                 }
                 else
                 {

@@ -16,9 +16,8 @@ namespace HelperLibrary
     public partial class WindowsBleConnector : IModbusHarwareIO
     {
         /// <summary>
-        /// Shared by every instance: SendDataAsync clears it, notifications append to it, and the
-        /// receive helpers return this same list rather than a copy, so a returned list keeps
-        /// growing as later notifications arrive.
+        /// Shared by every instance: SendDataAsync clears it and notifications append to it, each
+        /// under its lock, and the receive helpers return a copy of it.
         /// </summary>
         private static List<byte> mDataReceived = new List<byte>();
         private static GattDeviceService mUartService = null;
@@ -97,9 +96,9 @@ namespace HelperLibrary
                 };
 
                 Log("Sending pairing request...");
-                // A null pairing result counts as failure. A result whose status reports an error
-                // is still treated as success here.
-                if (await device.DeviceInformation.Pairing.Custom.PairAsync(DevicePairingKinds.ConfirmOnly) == null)
+                // A null pairing result, or one whose status is not paired, counts as failure.
+                DevicePairingResult result = await device.DeviceInformation.Pairing.Custom.PairAsync(DevicePairingKinds.ConfirmOnly);
+                if (result == null || (result.Status != DevicePairingResultStatus.Paired && result.Status != DevicePairingResultStatus.AlreadyPaired))
                 {
                     Log("Failed to pair");
                     throw new Exception("Failed to pair");
@@ -165,6 +164,10 @@ namespace HelperLibrary
             // The match compares against the lower-case string form of the Guid, so the literal
             // must stay in lower case to match.
             mUartService = deviceServices.Services.FirstOrDefault(x => x.Uuid.ToString() == "49535343-fe7d-4ae5-8fa9-9fafd205e455");
+            foreach (GattDeviceService service in deviceServices.Services.Where(x => x != mUartService))
+            {
+                service.Dispose();
+            }
 
             if (mUartService == null)
             {
@@ -237,17 +240,21 @@ namespace HelperLibrary
             byte[] data = new byte[dataReader.UnconsumedBufferLength];
             dataReader.ReadBytes(data);
 
-            mDataReceived.AddRange(data);
+            lock (mDataReceived)
+            {
+                mDataReceived.AddRange(data);
+            }
 
             OnDataReceived(new ByteArrayEventArgs(data));
         }
 
         /// <summary>
-        /// This only drops references. It does not unsubscribe ValueChanged or
-        /// ConnectionStatusChanged.
+        /// Unsubscribes ValueChanged and ConnectionStatusChanged, then drops the references.
         /// </summary>
         private void DisposeBleDevice()
         {
+            if (mUartTxCharacteristic != null) mUartTxCharacteristic.ValueChanged -= OnDataReceived;
+            if (ConnectedDevice != null) ConnectedDevice.ConnectionStatusChanged -= OnConnectionStatusChanged;
             mUartTxCharacteristic = null;
 
             mUartService?.Dispose();
@@ -293,6 +300,7 @@ namespace HelperLibrary
             }
             catch (Exception e)
             {
+                DisposeBleDevice();
                 throw new Exception(e.Message);
             }
 
@@ -303,7 +311,10 @@ namespace HelperLibrary
         {
             // The buffer is cleared before validation, so even a call that throws discards any
             // bytes still waiting. Replies collected afterwards belong only to this write.
-            mDataReceived.Clear();
+            lock (mDataReceived)
+            {
+                mDataReceived.Clear();
+            }
             if (data == null)
             {
                 throw new Exception("No data provided");
@@ -402,25 +413,26 @@ namespace HelperLibrary
             }
             // The list may hold fewer bytes than requested on timeout, or more if extra data
             // arrived.
-            return mDataReceived;
+            lock (mDataReceived)
+            {
+                return mDataReceived.ToList();
+            }
         }
 
         /// <summary>
-        /// Every failure, such as no device or a null list, is reported as false instead of an
-        /// exception. A write whose status is not Success still returns true.
+        /// Every failure, such as no device, a null list or a write whose status is not Success,
+        /// is reported as false instead of an exception.
         /// </summary>
         public async Task<bool> SendMessageAsync(List<byte> message)
         {
             try
             {
-                await SendDataAsync(message.ToArray());
+                return await SendDataAsync(message.ToArray());
             }
             catch (Exception)
             {
                 return false;
             }
-
-            return true;
 
         }
 

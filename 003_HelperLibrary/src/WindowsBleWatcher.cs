@@ -191,6 +191,15 @@ namespace HelperLibrary
 
             lock (mThreadLock)
             {
+                // Another advertisement may have added the address during the lookup, and the
+                // timer may have dropped a known one since the check above; that advertisement is
+                // left to the next one.
+                newDeviceDiscovered = newDeviceDiscovered && !mDiscoveredDevices.ContainsKey(address);
+                if (!newDeviceDiscovered && !mDiscoveredDevices.ContainsKey(address))
+                {
+                    return;
+                }
+
                 // For a known device, address, id and name are kept and only timestamp and RSSI
                 // are refreshed.
                 if (!newDeviceDiscovered)
@@ -237,22 +246,23 @@ namespace HelperLibrary
 
         private void CleanupTimeouts()
         {
+            List<KeyValuePair<ulong, WindowsBleDevice>> timedOut;
             lock (mThreadLock)
             {
                 // With Timeout 10 at 12:00:30, devices last heard before 12:00:20 are removed.
                 var threshold = System.DateTime.UtcNow - TimeSpan.FromSeconds(Timeout);
 
                 // ToList copies the matches first, because removing from the dictionary while
-                // enumerating it throws. DeviceTimeout handlers run while mThreadLock is held.
-                mDiscoveredDevices
+                // enumerating it throws.
+                timedOut = mDiscoveredDevices
                     .Where(x => x.Value.BroadcastTime < threshold)
-                    .ToList()
-                    .ForEach(device =>
-                    {
-                        mDiscoveredDevices.Remove(device.Key);
-                        OnDeviceTimeout(new WindowsBleDeviceEventArgs(device.Value));
-                    });
+                    .ToList();
+                timedOut.ForEach(device => mDiscoveredDevices.Remove(device.Key));
             }
+
+            // DeviceTimeout handlers run after mThreadLock is released, so a handler that waits
+            // for the UI thread cannot block a UI thread that waits for the lock.
+            timedOut.ForEach(device => OnDeviceTimeout(new WindowsBleDeviceEventArgs(device.Value)));
         }
 
         /// <summary>

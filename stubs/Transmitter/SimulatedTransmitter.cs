@@ -66,6 +66,9 @@ namespace TransmitterSim
         /// <summary>Answers '?' with the announcement and resets 2 s later unless a request came.</summary>
         public bool OverBle { get; set; }
 
+        /// <summary>For tests: the transmitter rejects every pairing request.</summary>
+        public bool RejectsPairing { get; set; }
+
         /// <summary>Bytes the transmitter sends, raised on any thread.</summary>
         public event Action<byte[]> Output;
 

@@ -114,12 +114,12 @@ namespace Windows.Devices.Enumeration
 
         public event TypedEventHandler<DeviceInformationCustomPairing, DevicePairingRequestedEventArgs> PairingRequested;
 
-        /// <summary>Asks the handler to confirm; the transmitter accepts any confirmed request.</summary>
+        /// <summary>Asks the handler to confirm; the transmitter accepts any confirmed request, unless it rejects pairing.</summary>
         public IAsyncOperation<DevicePairingResult> PairAsync(DevicePairingKinds pairingKindsSupported)
         {
             return AsyncOperation.Run(() =>
             {
-                if (mTransmitter == null || !AirWaves.IsInRange(mTransmitter))
+                if (mTransmitter == null || !AirWaves.IsInRange(mTransmitter) || mTransmitter.RejectsPairing)
                 {
                     return new DevicePairingResult(DevicePairingResultStatus.ConnectionRejected);
                 }

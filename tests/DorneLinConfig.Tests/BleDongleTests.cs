@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
@@ -58,6 +59,10 @@ namespace DorneLinConfig.Tests
         {
             WithDongle(async helper =>
             {
+                // A form closed earlier in this process left its devices in the static list.
+                BleDongleHelper.FoundDeviceList.Clear();
+                var firstHeard = new List<string>();
+                BleDongleHelper.BLED112Dongle.NewDeviceDiscovered += (s, e) => { lock (firstHeard) firstHeard.Add(e.Value.Name); };
                 await helper.StartScanningAsync();
                 var device = await FoundAsync("DorneLin50-5A01");
                 Assert.NotNull(device);
@@ -65,6 +70,29 @@ namespace DorneLinConfig.Tests
                 Assert.Equal(-58, device.RSSI);
                 // The RN4871 module's name is shown as DorneLin30.
                 Assert.NotNull(await FoundAsync("DorneLin30"));
+                // Scan responses come about once a second; each transmitter is new only once.
+                await Task.Delay(1500);
+                lock (firstHeard)
+                {
+                    Assert.Single(firstHeard, "DorneLin50-5A01");
+                    Assert.Single(firstHeard, "DorneLin30");
+                }
+            });
+        }
+
+        [Fact]
+        public void TheConnectedTransmittersBytesAreReadUnchanged()
+        {
+            WithDongle(async helper =>
+            {
+                await helper.StartScanningAsync();
+                var device = await FoundAsync("DorneLin50-5A01");
+                await helper.StopScanningAsync();
+                await helper.ConnectAsync(device);
+                await helper.StartReadStreamAsync();
+                // ReadVBat: input register 0x18; the reply's CRC bytes are above 127.
+                await BleDongleHelper.WriteDataAsync(new byte[] { 0x01, 0x04, 0x00, 0x18, 0x00, 0x01, 0xB1, 0xCD });
+                Assert.Equal(new byte[] { 0x01, 0x04, 0x02, 0x0E, 0x10, 0xBC, 0x9C }, await BleDongleHelper.GetBytesAsync(7, 2000));
             });
         }
 

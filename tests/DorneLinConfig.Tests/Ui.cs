@@ -98,7 +98,8 @@ namespace DorneLinConfig.Tests
             finally
             {
                 if (form != null && !form.IsDisposed) form.BeginInvoke((Action)form.Close);
-                thread.Join(30000);
+                // A form whose thread hangs would hang the restore below too.
+                if (!thread.Join(30000)) throw new TimeoutException("The form's thread did not end");
                 DetachDisposed();
                 Air.InRange = savedAir;
                 WindowsBleWatcher.NameFilter = savedFilter;

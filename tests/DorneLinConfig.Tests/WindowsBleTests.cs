@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using HelperLibrary;
 using HelperLibrary.EventArg;
@@ -93,12 +94,16 @@ namespace DorneLinConfig.Tests
                 var list = Ui.ScanOverWindowsBle(form);
                 var ble = Ui.Get<BleWindowsConnectionControl>(form, "bleWindowsConnectionControl");
                 var info = Ui.Get<Label>(ble, "label_Information");
-                Ui.On(form, () =>
+                // The user presses Connect just as the watcher drops the silent transmitter (2 s without
+                // an advertisement, checked each second): its timeout handler waits for this thread.
+                var pressed = form.BeginInvoke((Action)(() =>
                 {
                     list.SelectedIndex = 0;
                     Air.InRange.Remove(tx);
+                    Thread.Sleep(4500);
                     Ui.Get<Button>(ble, "button_Connect").PerformClick();
-                });
+                }));
+                Assert.True(pressed.AsyncWaitHandle.WaitOne(10000), "Connect hung");
                 Assert.True(Ui.Until(form, () => info.Text.Contains("Failed to connect to DorneLin50-5A01")));
                 Assert.True(Ui.Until(form, () => info.Text.Contains("Scanning for DorneLin devices"), 5000));
                 Ui.On(form, () =>
@@ -134,8 +139,10 @@ namespace DorneLinConfig.Tests
         public void PairWithDeviceAsyncPairsATransmitterInRange()
         {
             var tx = Ui.OverBle("MB2_DorneLin50", "DorneLin50-5A01", 0x0004A35A5AFE);
+            var refusing = Ui.OverBle("MB2_DorneLin20", "DorneLin20-2B02", 0x0004A35A5AFD);
+            refusing.RejectsPairing = true;
             var saved = Air.InRange;
-            Air.InRange = new List<SimulatedTransmitter> { tx };
+            Air.InRange = new List<SimulatedTransmitter> { tx, refusing };
             try
             {
                 Assert.True(new WindowsBleConnector().PairWithDeviceAsync(tx.BluetoothAddress).GetAwaiter().GetResult());
@@ -144,6 +151,9 @@ namespace DorneLinConfig.Tests
                     Assert.True(device.DeviceInformation.Pairing.IsPaired);
                 }
                 var e = Assert.Throws<Exception>(() => new WindowsBleConnector().PairWithDeviceAsync(0x0004A3000000).GetAwaiter().GetResult());
+                Assert.StartsWith("Unable to pair with BLE device", e.Message);
+                // In range, but the transmitter rejects the request.
+                e = Assert.Throws<Exception>(() => new WindowsBleConnector().PairWithDeviceAsync(refusing.BluetoothAddress).GetAwaiter().GetResult());
                 Assert.StartsWith("Unable to pair with BLE device", e.Message);
             }
             finally
