@@ -192,8 +192,8 @@ namespace HelperLibrary
             lock (mThreadLock)
             {
                 // Another advertisement may have added the address during the lookup, and the
-                // timer may have dropped a known one since the check above; that advertisement is
-                // left to the next one.
+                // timer may have dropped a known one since the check above: a dropped one is found
+                // again by its next advertisement.
                 newDeviceDiscovered = newDeviceDiscovered && !mDiscoveredDevices.ContainsKey(address);
                 if (!newDeviceDiscovered && !mDiscoveredDevices.ContainsKey(address))
                 {
