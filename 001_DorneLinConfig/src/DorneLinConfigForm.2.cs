@@ -318,7 +318,7 @@ namespace DorneLinConfig
                 await HeartbeatServiceCompletion();
                 // The slave address is typed in decimal. The function code, address and
                 // quantity/value are typed in hex.
-                byte txSlaveAddress = (byte)Convert.ToInt32(textBox_ModbusTxSlaveAddresss.Text);
+                byte txSlaveAddress = Convert.ToByte(textBox_ModbusTxSlaveAddresss.Text);
                 byte txFunctionCode = byte.Parse(textBox_ModbusTxFunctionCode.Text, NumberStyles.HexNumber);
                 ushort txStartingAddress = ushort.Parse(textBox_ModbusTxAddress.Text, NumberStyles.HexNumber);
                 ushort txQtyValue = ushort.Parse(textBox_ModbusTxQtyValue.Text, NumberStyles.HexNumber);

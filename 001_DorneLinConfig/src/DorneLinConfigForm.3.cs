@@ -249,8 +249,8 @@ namespace DorneLinConfig
             mWaitHandle.Reset();
             vBatResult = await GlobalConfig.SerialProtocol.ReadVBatAsync();
             // ReadVBatAsync may continue on a worker thread when called from the timer. In that
-            // case the UI updates are marshalled back with BeginInvoke. The lambda can still be
-            // running when Set below is reached.
+            // case the UI updates are marshalled back with BeginInvoke, and the lambda reaches Set
+            // once they are done.
             if (textBox_VBatResult.InvokeRequired)
             {
                 BeginInvoke((MethodInvoker)(async () =>
@@ -275,6 +275,8 @@ namespace DorneLinConfig
                         await ShowTxDisconnectedFormAsync();
                         MessageBox.Show(@"Connection lost!", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+
+                    mWaitHandle.Set();
                 }));
             }
             else
@@ -297,9 +299,9 @@ namespace DorneLinConfig
                     await ShowTxDisconnectedFormAsync();
                     MessageBox.Show(@"Connection lost!", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-            }
 
-            mWaitHandle.Set();
+                mWaitHandle.Set();
+            }
         }
 
         private void ComboBox_SelectedIndexChanged(object sender, EventArgs e)

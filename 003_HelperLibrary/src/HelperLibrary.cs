@@ -12,7 +12,7 @@ namespace HelperLibrary
 {
     public class BluetoothInterface : BgApi
     {
-        private readonly object mThreadLock = new object();
+        internal readonly object mThreadLock = new object();
         private bool mConnectionStatusReceived;
         private bool mDataWasReceived;
         public string ReceivedData = "";
@@ -126,8 +126,11 @@ namespace HelperLibrary
                     dataString += ((char) response.Data[idx + 9]).ToString();
                 }
 
-                ReceivedData += dataString;
-                DataWasReceived = true;
+                lock (mThreadLock)
+                {
+                    ReceivedData += dataString;
+                    DataWasReceived = true;
+                }
                 OnDataReceived();
             }
             else if ((response.Class == 3) && (response.Id == 0))
@@ -187,7 +190,7 @@ namespace HelperLibrary
 
                     var device = new DongleBleDevice(DateTimeOffset.Now, address, localName, rssi);
 
-                    lock (mThreadLock)
+                    lock (BleDongleHelper.mThreadLock)
                     {
                         var existingDevice = BleDongleHelper.FoundDeviceList.FirstOrDefault(x => x.MacAddress == device.MacAddress);
                         if (existingDevice != null)
@@ -212,7 +215,7 @@ namespace HelperLibrary
 
     public class BleDongleHelper : IModbusHarwareIO
     {
-        private static readonly object mThreadLock = new object();
+        internal static readonly object mThreadLock = new object();
 
         private System.Timers.Timer mTimer = new System.Timers.Timer(1000);
 
@@ -507,9 +510,13 @@ namespace HelperLibrary
                 });
             }
 
-            var dataReceived = BLED112Dongle.ReceivedData;
-            BLED112Dongle.ReceivedData = "";
-            BLED112Dongle.DataWasReceived = false;
+            string dataReceived;
+            lock (BLED112Dongle.mThreadLock)
+            {
+                dataReceived = BLED112Dongle.ReceivedData;
+                BLED112Dongle.ReceivedData = "";
+                BLED112Dongle.DataWasReceived = false;
+            }
 
             return dataReceived;
         }
@@ -645,6 +652,7 @@ namespace HelperLibrary
             if (BLED112Dongle != null)
             {
                 BLED112Dongle.ble_cmd_system_reset(0);
+                await BLED112Dongle.CloseAsync();
                 BLED112Dongle = null;
 
                 OnDongleReset(new EventArgs());

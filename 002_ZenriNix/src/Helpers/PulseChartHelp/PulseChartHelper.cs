@@ -59,19 +59,21 @@ namespace ZenriNix.Helpers.PulseChartHelp
                     int offTime = 0;
 
                     // Sample count scales with frequency so each cycle keeps roughly the same
-                    // resolution.
-                    NbrDataPoints = frequency / 2 * ChartTime;
+                    // resolution. The worker sizes its samples by its own count, since another
+                    // worker may change the shared one meanwhile.
+                    int nbrDataPoints = frequency / 2 * ChartTime;
+                    NbrDataPoints = nbrDataPoints;
 
                     onCycles = TxSettingHelp.TxSettingHelper.GetIntValue($"OnCycles{i}");
                     offTime = TxSettingHelp.TxSettingHelper.GetIntValue($"OffTime{i}");
 
-                    double[] dataPoints = new double[NbrDataPoints];
+                    double[] dataPoints = new double[nbrDataPoints];
                     int dataPointIndex = 0;
 
                     int cycleCounter = 2 * onCycles;
 
                     // Despite the name, this is seconds per sample.
-                    double invSamplingTime = ((double)ChartTime) / NbrDataPoints;
+                    double invSamplingTime = ((double)ChartTime) / nbrDataPoints;
 
                     double maxAmplitude = amplitude / 100d;
                     double pulseAmplitude;
