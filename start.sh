@@ -3,9 +3,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 bash stubs/ptyfix/build.sh
-dotnet build -v q -nologo 001_DorneLinConfig/DorneLinConfig.csproj >/dev/null
+dotnet build -v q -nologo DorneLinConfig/DorneLinConfig.csproj >/dev/null
 export MONO_IOMAP=all
 export LD_PRELOAD="$PWD/stubs/ptyfix/libptyfix.so"
-exe=001_DorneLinConfig/bin/Debug/net48/DorneLinConfig.exe
+exe=DorneLinConfig/bin/Debug/net48/DorneLinConfig.exe
 if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe"; fi
 exec mono "$exe"
