@@ -431,7 +431,7 @@ namespace DorneLinConfig
                     }
 
                     label_ChartTime.Text = $"{PulseChartHelper.ChartTime}s";
-                    PulseChartHelper.CalculateChartValues(100);
+                    PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
                 }
             }
         }
@@ -448,7 +448,7 @@ namespace DorneLinConfig
                     }
 
                     label_ChartTime.Text = $"{PulseChartHelper.ChartTime}s";
-                    PulseChartHelper.CalculateChartValues(100);
+                    PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
                 }
             }
         }
@@ -486,8 +486,7 @@ namespace DorneLinConfig
             var txtBox = (TextBox) sender;
             // Pads with leading zeros to the box's MaxLength. With MaxLength 4, "3" becomes
             // "0003".
-            string formatedText = txtBox.Text.PadLeft(txtBox.MaxLength, '0');
-            txtBox.Text = formatedText;
+            txtBox.Text = txtBox.Text.PadLeft(txtBox.MaxLength, '0');
         }
 
         private void TextBox_Password_TextChanged(object sender, EventArgs e)

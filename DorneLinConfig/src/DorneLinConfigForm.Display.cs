@@ -169,7 +169,7 @@ namespace DorneLinConfig
 			// supports dual rate.
 			checkBox_EnableDualRate.Checked = TxSettingHelper.Exists(Setting.PulseRate2) ? Properties.Settings.Default.ShowDualRate : false;
 
-			PulseChartHelper.CalculateChartValues(100);
+			PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
 			// The battery life calculation takes the trackbar position scaled by ten. For example,
 			// position 5 passes 50.
 			LifetimeRangeHelper.CalculateBatteryLife(trackBar_OutputPowerSetting.Value * 10);

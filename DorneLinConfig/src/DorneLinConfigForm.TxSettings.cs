@@ -348,7 +348,7 @@ namespace DorneLinConfig
                     trackBar_OutputPowerSetting.Value = PowerTrackBarHelper.GetTrackBarValue(
                         trackBar_OutputPowerSetting.Maximum,
                         trackBar_OutputPowerSetting.Minimum);
-                    PulseChartHelper.CalculateChartValues(ACTIVATION_PRESSURE_MBAR);
+                    PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
                     // The trackbar runs in steps of ten percent, so this value times 10 is the
                     // output power percentage used for the battery estimate.
                     LifetimeRangeHelper.CalculateBatteryLife(trackBar_OutputPowerSetting.Value * 10);
@@ -356,13 +356,12 @@ namespace DorneLinConfig
             }
             else if (name == "Frequency")
             {
-                var frequency = TxSettingHelper.UpdateFrequency(Setting.Frequency,
-                    comboBox.Text);
                 // When UpdateFrequency returns false, the change would give fewer than 4 on
                 // cycles. The charts are then left as they were.
-                if (frequency)
+                if (TxSettingHelper.UpdateFrequency(Setting.Frequency,
+                    comboBox.Text))
                 {
-                    PulseChartHelper.CalculateChartValues(ACTIVATION_PRESSURE_MBAR);
+                    PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
                     LifetimeRangeHelper.CalculateBatteryLife(trackBar_OutputPowerSetting.Value * 10);
                 }
                 else
@@ -391,10 +390,9 @@ namespace DorneLinConfig
             }
             else if (name == "PulseRate1")
             {
-                var pulseRate = TxSettingHelper.UpdatePulseRate(Setting.PulseRate1, comboBox.Text);
-                if (pulseRate)
+                if (TxSettingHelper.UpdatePulseRate(Setting.PulseRate1, comboBox.Text))
                 {
-                    PulseChartHelper.CalculateChartValues(ACTIVATION_PRESSURE_MBAR);
+                    PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
                     LifetimeRangeHelper.CalculateBatteryLife(trackBar_OutputPowerSetting.Value * 10);
                 }
 
@@ -407,10 +405,9 @@ namespace DorneLinConfig
             }
             else if (name == "PulseRate2")
             {
-                var pulseRate = TxSettingHelper.UpdatePulseRate(Setting.PulseRate2, comboBox.Text);
-                if (pulseRate)
+                if (TxSettingHelper.UpdatePulseRate(Setting.PulseRate2, comboBox.Text))
                 {
-                    PulseChartHelper.CalculateChartValues(ACTIVATION_PRESSURE_MBAR);
+                    PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
                     LifetimeRangeHelper.CalculateBatteryLife(trackBar_OutputPowerSetting.Value * 10);
                 }
 
@@ -423,11 +420,10 @@ namespace DorneLinConfig
             }
             else if (name == "PulseLength1")
             {
-                var pulseLength = TxSettingHelper.UpdatePulseLength(Setting.PulseLength1,
-                    comboBox.Text);
-                if (pulseLength)
+                if (TxSettingHelper.UpdatePulseLength(Setting.PulseLength1,
+                    comboBox.Text))
                 {
-                    PulseChartHelper.CalculateChartValues(ACTIVATION_PRESSURE_MBAR);
+                    PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
                     LifetimeRangeHelper.CalculateBatteryLife(trackBar_OutputPowerSetting.Value * 10);
                 }
                 else
@@ -444,11 +440,10 @@ namespace DorneLinConfig
             }
             else if (name == "PulseLength2")
             {
-                var pulseLength = TxSettingHelper.UpdatePulseLength(Setting.PulseLength2,
-                    comboBox.Text);
-                if (pulseLength)
+                if (TxSettingHelper.UpdatePulseLength(Setting.PulseLength2,
+                    comboBox.Text))
                 {
-                    PulseChartHelper.CalculateChartValues(ACTIVATION_PRESSURE_MBAR);
+                    PulseChartHelper.CalculateChartValues(CHART_AMPLITUDE_PERCENT);
                     LifetimeRangeHelper.CalculateBatteryLife(trackBar_OutputPowerSetting.Value * 10);
                 }
                 else
@@ -588,7 +583,7 @@ namespace DorneLinConfig
 
         #region Private Variables
 
-        private const int ACTIVATION_PRESSURE_MBAR = 100;
+        private const int CHART_AMPLITUDE_PERCENT = 100;
 
         #endregion
 

@@ -374,8 +374,6 @@ namespace DorneLinConfig
                 {
                     using var sk = rk.OpenSubKey(skNames[i], true);
                     object DisplayNameobject = sk.GetValue("DisplayName");
-                    string _name = AppIconFile;
-
                     if (DisplayNameobject != null)
                     {
                         string DisplayNameobjectstring = DisplayNameobject.ToString();
@@ -386,7 +384,7 @@ namespace DorneLinConfig
                         // first match gets the icon and the loop stops.
                         if (DisplayNameobjectstring == name)
                         {
-                            sk.SetValue("DisplayIcon", _name);
+                            sk.SetValue("DisplayIcon", AppIconFile);
                             break;
                         }
                     }

@@ -1171,11 +1171,11 @@ namespace DorneLinConfig
                     // The bar is only updated when this integer changes. mBytesSent counts across
                     // all three segments, so it has to be reset before each upload, and the
                     // divisor is the total of all three lists.
-                    int bytePercentComplete = 1000 * ++mBytesSent / TotalBytesToSend;
-                    if (bytePercentComplete != mPerMilleComplete)
+                    int perMilleComplete = 1000 * ++mBytesSent / TotalBytesToSend;
+                    if (perMilleComplete != mPerMilleComplete)
                     {
-                        mPerMilleComplete = bytePercentComplete;
-                        progress.Report(bytePercentComplete);
+                        mPerMilleComplete = perMilleComplete;
+                        progress.Report(perMilleComplete);
                     }
                 }
                 byte[] frame = BuildFrame(payload);
@@ -1186,7 +1186,7 @@ namespace DorneLinConfig
                 address += (ushort)(sendDataLength);
                 byte[] expectedResponse = new byte[] { 0 };
 
-                byte[] response = await SendFrameAsync(frame, expectedResponse.Length, expectedResponse); ;
+                byte[] response = await SendFrameAsync(frame, expectedResponse.Length, expectedResponse);
                 // The first block the bootloader fails to acknowledge with a single 0x00 ends the
                 // whole segment. Nothing is retried, because every send path makes only one
                 // attempt.
