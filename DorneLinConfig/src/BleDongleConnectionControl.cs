@@ -375,10 +375,10 @@ namespace DorneLinConfig
 
             switch (ZenriNix.GlobalConfig.AppMode)
             {
-                case ZenriNix.AppMode.Configuration:
+                case ZenriNix.AppMode.Config:
                     label_Information.Text = $"Connected to {device}\n\nWaiting for DorneLin to send configuration...";
                     break;
-                case ZenriNix.AppMode.FirmwareUpgrade:
+                case ZenriNix.AppMode.FirwareUpdate:
                     label_Information.Text = $"Connected to {device}\n\nWaiting for DorneLin bootloader entry...";
                     break;
             }

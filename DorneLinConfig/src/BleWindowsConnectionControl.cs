@@ -336,7 +336,7 @@ namespace DorneLinConfig
                     case AppMode.Config:
                         label_Information.Text = string.Format("Connected to {0}\n\nWaiting for DorneLin to send configuration...", device);
                         break;
-                    case AppMode.Firmware:
+                    case AppMode.FirwareUpdate:
                         label_Information.Text = string.Format("Connected to {0}\n\nWaiting for DorneLin bootloader entry...", device);
                         break;
                 }

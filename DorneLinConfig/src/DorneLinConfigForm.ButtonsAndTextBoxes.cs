@@ -153,7 +153,7 @@ namespace DorneLinConfig
             if (GlobalConfig.Connecting || GlobalConfig.TxIsConnected || firmwareUploadControl.TxIsConnected)
                 return;
 
-            GlobalConfig.AppMode = AppMode.ConfigApp;
+            GlobalConfig.AppMode = AppMode.Config;
         }
 
         private void FirmwareModeButton_Click(object sender, EventArgs e)
@@ -161,7 +161,7 @@ namespace DorneLinConfig
             if (GlobalConfig.Connecting || GlobalConfig.TxIsConnected || firmwareUploadControl.TxIsConnected)
                 return;
 
-            GlobalConfig.AppMode = AppMode.FirmwareLoader;
+            GlobalConfig.AppMode = AppMode.FirwareUpdate;
         }
 
         private async void Button_Disconnect_Click(object sender, EventArgs e)
@@ -375,7 +375,7 @@ namespace DorneLinConfig
                     // minimum of 0. The legacy protocol uses the setting's own limits.
                     if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus)
                     {
-                        if (TxSettingHelper.GetSetting(name).RegisterType == RegisterType.Discrete)
+                        if (TxSettingHelper.GetSetting(name).RegisterType == RegisterType.Coil)
                         {
                             maxValue = 1;
                         }
@@ -546,7 +546,7 @@ namespace DorneLinConfig
                     WindowsBleWatcher.NameFilter = _BleDeviceFilter;
                     BleDongleHelper.NameFilter = _BleDeviceFilter;
                     Width = _StandardFormWidth;
-                    mCurrentAccessLevel = AccessLevel.Standard;
+                    mCurrentAccessLevel = AccessLevel.Customer;
 
                     groupBox_LegacyTxData.Enabled = false;
                     groupBox_ModbusTxData.Enabled = false;

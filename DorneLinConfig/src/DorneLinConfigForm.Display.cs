@@ -123,9 +123,9 @@ namespace DorneLinConfig
 			ClearAllFormControls();
 			SendMessage(Handle, WM_SETREDRAW, false, 0);
 
-			// The power trackbar and its Min and Max labels are hidden for EMDirect and EMBridge
+			// The power trackbar and its Min and Max labels are hidden for Legacy and Legaycy2
 			// connections.
-			label_Max.Visible = label_Min.Visible = trackBar_OutputPowerSetting.Visible = GlobalConfig.ConnectedTxProtocol != ProtocolType.EMDirect && !(GlobalConfig.ConnectedTxProtocol == ProtocolType.EMBridge);
+			label_Max.Visible = label_Min.Visible = trackBar_OutputPowerSetting.Visible = GlobalConfig.ConnectedTxProtocol != ProtocolType.Legacy && !(GlobalConfig.ConnectedTxProtocol == ProtocolType.Legaycy2);
 
 			foreach (Label label in mLabelList)
 			{
@@ -287,7 +287,7 @@ namespace DorneLinConfig
 		private void PopulateCheckBox(CheckBox checkBox)
 		{
 			var hexValue = 0;
-			var checkType = CheckType.NotSet;
+			var checkType = CheckType.None;
 			if (checkBox.Name.Contains("Fitted"))
 			{
 				checkType = CheckType.Fitted;
@@ -574,17 +574,17 @@ namespace DorneLinConfig
 			label_BatteryLifeRate2.Enabled = button_Disconnect.Enabled = label_BatteryLifeRate1.Enabled = label_Range.Enabled = true;
 			label_ConnectionBanner.Text = "DorneLin Connected";
 			label_ConnectionBanner.ForeColor = PositiveColor;
-			// Raw Tx data and custom value editing are available only at Maintenance level.
-			groupBox_ModbusTxData.Enabled = groupBox_LegacyTxData.Enabled = groupBox_AssignCustomValue.Enabled = mCurrentAccessLevel == AccessLevel.Maintenance;
+			// Raw Tx data and custom value editing are available only at Debug level.
+			groupBox_ModbusTxData.Enabled = groupBox_LegacyTxData.Enabled = groupBox_AssignCustomValue.Enabled = mCurrentAccessLevel == AccessLevel.Debug;
 
 			comboBox_CustomNewValueProperty.Items.Clear();
-			// Only internal settings are offered for custom values. On Modbus connections they are
-			// further limited to Service registers.
+			// Only Int settings are offered for custom values. On Modbus connections they are
+			// further limited to holding registers.
 			foreach (var temp in GlobalConfig.ConnectedTx.TxSettings)
 			{
-				if (temp.Value.SettingType == SettingType.InternalSetting)
+				if (temp.Value.SettingType == SettingType.Int)
 				{
-					if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus && temp.Value.RegisterType == RegisterType.Service)
+					if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus && temp.Value.RegisterType == RegisterType.HoldingRegister)
 					{
 						comboBox_CustomNewValueProperty.Items.Add(temp.Key);
 					}

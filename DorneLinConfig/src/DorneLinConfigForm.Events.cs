@@ -53,7 +53,7 @@ namespace DorneLinConfig
                     break;
                 case "pictureBox_FirmwareModeButton":
                 case "label_FirmwareModeButton":
-                    if (GlobalConfig.AppMode == AppMode.Firmware || GlobalConfig.Connecting || GlobalConfig.TxIsConnected || firmwareUploadControl.TxIsConnected)
+                    if (GlobalConfig.AppMode == AppMode.FirwareUpdate || GlobalConfig.Connecting || GlobalConfig.TxIsConnected || firmwareUploadControl.TxIsConnected)
                     {
                         return;
                     }
@@ -278,21 +278,21 @@ namespace DorneLinConfig
                 case AppMode.Config:
                     SubscribeToDataEvent();
                     break;
-                case AppMode.Firmware:
+                case AppMode.FirwareUpdate:
                     OnNewBleTxConnectedForFirmwareUpdate(new DorneLinTypeEventArgs(GlobalConfig.NewBleTxType));
                     break;
             }
 
             switch (GlobalConfig.ConnectionInterface)
             {
-                case ConnectionType.BleWindows:
+                case ConnectionType.WindowsBle:
                     Properties.Settings.Default.PreviousConnectionInterface = "BLE Windows";
                     Properties.Settings.Default.Save();
                     ModbusApi.HardwareIO = bleWindowsConnectionControl.BleConnector;
                     await WindowsBleConnector.SendDataAsync(new byte[] { 63 });
                     textBox_DebugRxData.AppendText("?");
                     break;
-                case ConnectionType.BleDongle:
+                case ConnectionType.DongleBle:
                     Properties.Settings.Default.PreviousConnectionInterface = "BLE Dongle";
                     Properties.Settings.Default.Save();
                     ModbusApi.HardwareIO = bleDongleConnectionControl.BleDongleHelper;
@@ -305,7 +305,7 @@ namespace DorneLinConfig
         private async void OnAsyncBleDataReceived(object sender, EventArgs e)
         {
             string data;
-            if (GlobalConfig.ConnectionInterface == ConnectionType.BleDongle)
+            if (GlobalConfig.ConnectionInterface == ConnectionType.DongleBle)
             {
                 data = await BleDongleHelper.GetBleDongleReceivedDataAsync(0, 200);
             }

@@ -108,7 +108,7 @@ namespace DorneLinConfig
         private static readonly NotifyIcon mNotification = new NotifyIcon();
 
         // Access Level
-        private static AccessLevel mCurrentAccessLevel = AccessLevel.Standard;
+        private static AccessLevel mCurrentAccessLevel = AccessLevel.Customer;
 
         // Heartbeat Timer
         private static readonly System.Timers.Timer mHeartbeatTimer = new System.Timers.Timer(_HeartbeatTimerInterval);

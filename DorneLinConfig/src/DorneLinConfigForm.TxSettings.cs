@@ -46,10 +46,10 @@ namespace DorneLinConfig
         private void Label_SerialNo_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             if (!TxSettingHelper.Exists(Setting.SerialNo)) return;
-            // Editing requires a connected transmitter, Internal access or higher, and a setting
-            // that is not marked AccessLevel.None.
-            if (GlobalConfig.TxIsConnected && mCurrentAccessLevel >= AccessLevel.Internal &&
-                TxSettingHelper.GetSetting(Setting.SerialNo).AccessLevel != AccessLevel.None)
+            // Editing requires a connected transmitter, Manufacture access or higher, and a setting
+            // that is not marked AccessLevel.ReadOnly.
+            if (GlobalConfig.TxIsConnected && mCurrentAccessLevel >= AccessLevel.Manufacture &&
+                TxSettingHelper.GetSetting(Setting.SerialNo).AccessLevel != AccessLevel.ReadOnly)
                 using (var inputForm = new InputForm("Enter Serial No", 8, false))
                 {
                     if (inputForm.ShowDialog() == DialogResult.OK) label_SerialNo.Text = inputForm.UserInput;
@@ -59,8 +59,8 @@ namespace DorneLinConfig
         private void Label_ConfigValue_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             if (!TxSettingHelper.Exists(Setting.ConfigValue_L)) return;
-            if (GlobalConfig.TxIsConnected && mCurrentAccessLevel >= AccessLevel.Internal &&
-                TxSettingHelper.GetSetting(Setting.ConfigValue_L).AccessLevel != AccessLevel.None)
+            if (GlobalConfig.TxIsConnected && mCurrentAccessLevel >= AccessLevel.Manufacture &&
+                TxSettingHelper.GetSetting(Setting.ConfigValue_L).AccessLevel != AccessLevel.ReadOnly)
                 using (var configValueGeneratorForm =
                     new ConfigValueGeneratorForm(TxSettingHelper.GetIntValue(Setting.ConfigValue_L) |
                                                  (TxSettingHelper.GetIntValue(Setting.ConfigValue_H) << 16)))
@@ -113,16 +113,16 @@ namespace DorneLinConfig
         {
             var checkBox = sender as CheckBox;
             if (!checkBox.Enabled) return;
-            var checkType = CheckType.Unknown;
+            var checkType = CheckType.None;
             // One handler serves all activation checkboxes. The kind of mask to rebuild is worked
             // out from the checkbox name, so a checkbox name must contain "Fitted", "Enabled" or
             // "Latching" to have any effect.
-            if (checkBox.Name.Contains("Fitted")) checkType = CheckType.ActivationFitted;
-            else if (checkBox.Name.Contains("Enabled")) checkType = CheckType.ActivationEnabled;
-            else if (checkBox.Name.Contains("Latching")) checkType = CheckType.ActivationLatching;
+            if (checkBox.Name.Contains("Fitted")) checkType = CheckType.Fitted;
+            else if (checkBox.Name.Contains("Enabled")) checkType = CheckType.Enabled;
+            else if (checkBox.Name.Contains("Latching")) checkType = CheckType.Latching;
             switch (checkType)
             {
-                case CheckType.ActivationFitted:
+                case CheckType.Fitted:
                     // Each sensor has one bit: mechanical 1, digital 2, magnetic 4, salt water 8,
                     // BWGP 16, dual rate 32, ARGF 64. For example, mechanical plus magnetic gives
                     // 5. The whole mask is rebuilt from every checkbox rather than just toggling
@@ -137,7 +137,7 @@ namespace DorneLinConfig
                     if (checkBox_ArgfFitted.Checked) deviceFitted += 64;
                     TxSettingHelper.SetIntValue("DeviceFitted", deviceFitted);
                     break;
-                case CheckType.ActivationEnabled:
+                case CheckType.Enabled:
                     var deviceEnabled = 0;
                     if (checkBox_MechanicalPsEnabled.Checked) deviceEnabled += 1;
                     if (checkBox_DigitalPsEnabled.Checked) deviceEnabled += 2;
@@ -148,7 +148,7 @@ namespace DorneLinConfig
                     if (checkBox_ArgfEnabled.Checked) deviceEnabled += 64;
                     TxSettingHelper.SetIntValue("DeviceEnabled", deviceEnabled);
                     break;
-                case CheckType.ActivationLatching:
+                case CheckType.Latching:
                     var deviceLatching = 0;
                     if (checkBox_MechanicalPsLatching.Checked) deviceLatching += 1;
                     if (checkBox_DigitalPsLatching.Checked) deviceLatching += 2;
@@ -257,9 +257,9 @@ namespace DorneLinConfig
                 {
                     if (vBatResult != null)
                     {
-                        // For non-serial protocols a successful read also restores the connected
+                        // For non-Modbus protocols a successful read also restores the connected
                         // view.
-                        if (GlobalConfig.ConnectedTxProtocol != ProtocolType.Serial)
+                        if (GlobalConfig.ConnectedTxProtocol != ProtocolType.Modbus)
                         {
                             ApplyAccessLevel(true);
                             ShowTxConnectedForm();
@@ -283,7 +283,7 @@ namespace DorneLinConfig
             {
                 if (vBatResult != null)
                 {
-                    if (GlobalConfig.ConnectedTxProtocol != ProtocolType.Serial)
+                    if (GlobalConfig.ConnectedTxProtocol != ProtocolType.Modbus)
                     {
                         ApplyAccessLevel(true);
                         ShowTxConnectedForm();
@@ -316,7 +316,7 @@ namespace DorneLinConfig
             {
                 TxSettingHelper.SetIntValue(name,
                     TxSettingHelper.GetSetting(name).RangeDictionary[comboBox.Text]);
-                if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Serial)
+                if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus)
                 {
                     var temp = trackBar_OutputPowerSetting.Value;
                     if (temp == trackBar_OutputPowerSetting.Minimum)
@@ -340,7 +340,7 @@ namespace DorneLinConfig
             {
                 TxSettingHelper.SetIntValue(Setting.PowerMode,
                     TxSettingHelper.GetSetting(Setting.PowerMode).RangeDictionary[comboBox.Text]);
-                if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Serial)
+                if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus)
                 {
                     // The manual trackbar is only editable in power mode 0. In any other mode its
                     // position comes from PowerTrackBarHelper.
@@ -505,9 +505,9 @@ namespace DorneLinConfig
 
         private void TrackBar_CustomPowerSetting_ValueChanged(object sender, EventArgs e)
         {
-            // The percentage label appears only for a serial connection in manual power mode. It
+            // The percentage label appears only for a Modbus connection in manual power mode. It
             // is updated even when the trackbar is disabled.
-            if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Serial &&
+            if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus &&
                 TxSettingHelper.GetIntValue(Setting.PowerMode) == 0)
             {
                 label_PowerPercentage.Text = $@"{trackBar_OutputPowerSetting.Value * 10}%";
@@ -522,7 +522,7 @@ namespace DorneLinConfig
             // Programmatic value changes made while the trackbar is disabled stop here and do not
             // alter the hysteresis settings.
             if (!trackBar_OutputPowerSetting.Enabled) return;
-            if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Serial)
+            if (GlobalConfig.ConnectedTxProtocol == ProtocolType.Modbus)
             {
                 if (TxSettingHelper.Exists(Setting.PHystUpper0))
                 {

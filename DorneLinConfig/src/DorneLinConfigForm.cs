@@ -418,13 +418,13 @@ namespace DorneLinConfig
         {
             switch (GlobalConfig.ConnectionInterface)
             {
-                case ConnectionType.BlePC:
+                case ConnectionType.WindowsBle:
                     SubscribedToWindowsBleAsyncDataReceived = true;
                     break;
-                case ConnectionType.BleAdaptor:
+                case ConnectionType.DongleBle:
                     SubscribedToBleDongleAsyncDataReceived = true;
                     break;
-                case ConnectionType.SerialPortAdaptor:
+                case ConnectionType.UsbEndcap:
                     SubscribedToUsbEndcapAsyncDataReceived = true;
                     break;
             }
@@ -459,7 +459,7 @@ namespace DorneLinConfig
 
                         break;
                     }
-                case AppMode.Firmware:
+                case AppMode.FirwareUpdate:
                     {
                         UnsubscribeFromDataEvent();
 
@@ -479,12 +479,12 @@ namespace DorneLinConfig
         {
             UnsubscribeFromDataEvent();
 
-            if ((GlobalConfig.AppMode == AppMode.Config) && (GlobalConfig.ConnectionInterface == ConnectionType.SerialPortAdaptor))
+            if ((GlobalConfig.AppMode == AppMode.Config) && (GlobalConfig.ConnectionInterface == ConnectionType.UsbEndcap))
                 SubscribeToDataEvent();
         }
 
         /// <summary>
-        /// Index 0, 1 and 2 map to BlePC, BleAdaptor and SerialPortAdaptor. The other interfaces
+        /// Index 0, 1 and 2 map to WindowsBle, DongleBle and UsbEndcap. The other interfaces
         /// are torn down only when the choice actually changes, but scanning or port listing runs
         /// every time.
         /// </summary>
@@ -493,9 +493,9 @@ namespace DorneLinConfig
             switch (connectionInterface)
             {
                 case 0:
-                    if (GlobalConfig.ConnectionInterface != ConnectionType.BlePC)
+                    if (GlobalConfig.ConnectionInterface != ConnectionType.WindowsBle)
                     {
-                        GlobalConfig.ConnectionInterface = ConnectionType.BlePC;
+                        GlobalConfig.ConnectionInterface = ConnectionType.WindowsBle;
                         // TerminateInterfaceAsync is called without await, so teardown may still
                         // be running while the new interface starts scanning.
                         bleDongleConnectionControl.TerminateInterfaceAsync();
@@ -505,9 +505,9 @@ namespace DorneLinConfig
                     break;
 
                 case 1:
-                    if (GlobalConfig.ConnectionInterface != ConnectionType.BleAdaptor)
+                    if (GlobalConfig.ConnectionInterface != ConnectionType.DongleBle)
                     {
-                        GlobalConfig.ConnectionInterface = ConnectionType.BleAdaptor;
+                        GlobalConfig.ConnectionInterface = ConnectionType.DongleBle;
                         bleWindowsConnectionControl.TerminateInterfaceAsync();
                         usbConnectionControl.TerminateInterface();
                     }
@@ -515,9 +515,9 @@ namespace DorneLinConfig
                     break;
 
                 case 2:
-                    if (GlobalConfig.ConnectionInterface != ConnectionType.SerialPortAdaptor)
+                    if (GlobalConfig.ConnectionInterface != ConnectionType.UsbEndcap)
                     {
-                        GlobalConfig.ConnectionInterface = ConnectionType.SerialPortAdaptor;
+                        GlobalConfig.ConnectionInterface = ConnectionType.UsbEndcap;
                         bleDongleConnectionControl.TerminateInterfaceAsync();
                         bleWindowsConnectionControl.TerminateInterfaceAsync();
                     }

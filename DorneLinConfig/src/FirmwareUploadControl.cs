@@ -186,7 +186,7 @@ namespace DorneLinConfig
         private void ConnectionInterfaceChanged(object sender, EventArgs e)
         {
             UnsubscribeFromDataEvent();
-            if (GlobalConfig.AppMode == AppMode.FirmwareUpdate && GlobalConfig.ConnectionInterface == ConnectionType.Usb)
+            if (GlobalConfig.AppMode == AppMode.FirwareUpdate && GlobalConfig.ConnectionInterface == ConnectionType.UsbEndcap)
             {
                 SubscribeToDataEvent();
             }
@@ -196,12 +196,12 @@ namespace DorneLinConfig
         {
             switch (GlobalConfig.AppMode)
             {
-                case AppMode.TxConfig:
+                case AppMode.Config:
                     UnsubscribeFromDataEvent();
                     break;
 
-                case AppMode.FirmwareUpdate:
-                    if (GlobalConfig.ConnectionInterface == ConnectionType.Usb)
+                case AppMode.FirwareUpdate:
+                    if (GlobalConfig.ConnectionInterface == ConnectionType.UsbEndcap)
                     {
                         SubscribeToDataEvent();
                     }
@@ -382,7 +382,7 @@ namespace DorneLinConfig
         {
             string receiveData;
 
-            if (GlobalConfig.ConnectionInterface == ConnectionType.EndCap)
+            if (GlobalConfig.ConnectionInterface == ConnectionType.DongleBle)
             {
                 receiveData = await BleDongleHelper.GetBleDongleReceivedDataAsync(1);
             }
@@ -652,7 +652,7 @@ namespace DorneLinConfig
             TxIsConnected = false;
             await Task.Run(() => { Thread.Sleep(1000); }); //wait for Tx to reset
             OnTxDisconnected(new EventArgs());
-            if (GlobalConfig.ConnectionInterface == ConnectionType.Usb)
+            if (GlobalConfig.ConnectionInterface == ConnectionType.UsbEndcap)
             {
                 _serialPort.DiscardInBuffer(); //empty buffer of any data from Tx
                 SubscribeToDataEvent();
@@ -778,15 +778,15 @@ namespace DorneLinConfig
         {
             switch (GlobalConfig.ConnectionInterface)
             {
-                case ConnectionType.WindowsBLE:
+                case ConnectionType.WindowsBle:
                     SubscribedToWindowsBleAsyncDataReceived = true;
                     break;
 
-                case ConnectionType.EndCap:
+                case ConnectionType.DongleBle:
                     SubscribedToBleDongleAsyncDataReceived = true;
                     break;
 
-                case ConnectionType.Usb:
+                case ConnectionType.UsbEndcap:
                     SubscribedToUsbEndcapAsyncDataReceived = true;
                     break;
             }
@@ -1129,7 +1129,7 @@ namespace DorneLinConfig
             // Block size depends on the link: 16 data bytes per frame over USB, 8 over either
             // Bluetooth path. Raising either value changes the frame length the bootloader has to
             // accept.
-            int maxDataLength = GlobalConfig.ConnectionInterface == ConnectionType.Usb ? 16 : 8;
+            int maxDataLength = GlobalConfig.ConnectionInterface == ConnectionType.UsbEndcap ? 16 : 8;
 
             Queue<string> dataQueue = new Queue<string>();
             foreach (string str in data)
@@ -1234,15 +1234,15 @@ namespace DorneLinConfig
             byte[] response = null;
             switch (GlobalConfig.ConnectionInterface)
             {
-                case ConnectionType.WindowsBLE:
+                case ConnectionType.WindowsBle:
                     response = await SendFrameViaWindowsBleAsync(frame, responseLength, timeoutMs, expectedResponse);
                     break;
 
-                case ConnectionType.EndCap:
+                case ConnectionType.DongleBle:
                     response = await SendFrameViaBleDongleAsync(frame, responseLength, timeoutMs, expectedResponse);
                     break;
 
-                case ConnectionType.Usb:
+                case ConnectionType.UsbEndcap:
                     response = SendFrameViaUsb(frame, responseLength, timeoutMs, expectedResponse);
                     break;
             }

@@ -8,10 +8,7 @@ namespace ZenriNix
         None,
         Modbus,
         Legaycy2,
-        Legacy,
-        Serial = Modbus,
-        EMDirect = Legacy,
-        EMBridge = Legaycy2
+        Legacy
     }
 
     public enum ConnectionType
@@ -19,10 +16,7 @@ namespace ZenriNix
         None,
         WindowsBle,
         DongleBle,
-        UsbEndcap,
-        BlePC = WindowsBle, BleWindows = WindowsBle, WindowsBLE = WindowsBle,
-        BleAdaptor = DongleBle, BleDongle = DongleBle, EndCap = DongleBle,
-        SerialPortAdaptor = UsbEndcap, Usb = UsbEndcap
+        UsbEndcap
     }
 
     public enum DorneLinType
@@ -38,9 +32,7 @@ namespace ZenriNix
     {
         None,
         Config,
-        FirwareUpdate,
-        Configuration = Config, ConfigApp = Config, TxConfig = Config,
-        Firmware = FirwareUpdate, FirmwareUpgrade = FirwareUpdate, FirmwareLoader = FirwareUpdate, FirmwareUpdate = FirwareUpdate
+        FirwareUpdate
     }
 
     public enum CheckType
@@ -48,9 +40,7 @@ namespace ZenriNix
         None,
         Fitted,
         Enabled,
-        Latching,
-        Unknown = None, NotSet = None,
-        ActivationFitted = Fitted, ActivationEnabled = Enabled, ActivationLatching = Latching
+        Latching
     }
 
     public enum AccessLevel
@@ -59,15 +49,13 @@ namespace ZenriNix
         Advanced,
         Manufacture,
         Debug,
-        ReadOnly,
-        Standard = Customer, Internal = Manufacture, Maintenance = Debug, None = ReadOnly
+        ReadOnly
     }
 
     public enum SettingType
     {
         String,
-        Int,
-        InternalSetting = Int
+        Int
     }
 
     public enum RegisterType
@@ -75,9 +63,7 @@ namespace ZenriNix
         Coil,//we use this
         DiscreteInput,
         InputRegister,//we use this
-        HoldingRegister,//we use this
-        Discrete = Coil,
-        Service = HoldingRegister
+        HoldingRegister//we use this
     }
 
     public enum RegisterByte

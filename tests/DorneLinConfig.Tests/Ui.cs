@@ -105,7 +105,7 @@ namespace DorneLinConfig.Tests
                 WindowsBleWatcher.NameFilter = savedFilter;
                 BleDongleHelper.NameFilter = savedDongleFilter;
                 PulseChartHelper.ChartTime = savedChartTime;
-                SetStatic(typeof(DorneLinConfigForm), "mCurrentAccessLevel", AccessLevel.Standard);
+                SetStatic(typeof(DorneLinConfigForm), "mCurrentAccessLevel", AccessLevel.Customer);
                 SetStatic(typeof(FirmwareUploadControl), "TxType", DorneLinType.None);
                 GlobalConfig.TxIsConnected = false;
                 GlobalConfig.NewBleTxType = DorneLinType.None;
