@@ -778,13 +778,9 @@ namespace ZenriNix.Transmitters
         private static readonly BatteryLifeCalculator BatteryLifeCalculator = new BatteryLifeCalculator(
             BasePulseLength, 
             BaseFrequency, 
-            6480, 
-            -1, 
+            PowerFactor, 
+            PowerExponent, 
             BasePulseFactors);
-        /// <summary>
-        /// These hold the same numbers as the literals 6480 and -1 passed to the calculator above.
-        /// A change to one pair must be made to the other as well.
-        /// </summary>
         private const int PowerFactor = 6480;
         private const int PowerExponent = -1;
         /// <summary>

@@ -126,10 +126,9 @@ namespace ZenriNix.Helpers.LifetimeRangeHelp
                 // The stored value and the offset are in tenths. For example, (1000 + 5) / 10
                 // gives 100.5.
                 double Frequency = ((double)TxSettingHelper.GetIntValue(Setting.Frequency) + GlobalConfig.ConnectedTx.FrequencyOffset) / 10;
-                // This is OnCycles divided by Frequency; the name says ms, but the value is simply
-                // that quotient.
-                double OnTime_ms = TxSettingHelper.GetIntValue(string.Format("OnCycles{0}", i + 1));
-                OnTime_ms /= Frequency;
+                // This is OnCycles divided by Frequency, in seconds.
+                double OnTime_s = TxSettingHelper.GetIntValue(string.Format("OnCycles{0}", i + 1));
+                OnTime_s /= Frequency;
 
                 //Pulsing config
                 int ReadPulseRate = TxSettingHelper.GetIntValue(string.Format("PulseRate{0}", i + 1));
@@ -138,9 +137,9 @@ namespace ZenriNix.Helpers.LifetimeRangeHelp
                 // rate 0.
                 int PulseRate = ReadPulseRate == 1 && ReadPulseLength == 10 ? 0 : ReadPulseRate;
                 // When pulsing, the multiple scales by 0.417 / on-time.
-                double PulsingTimeMultiple = PulseRate == 0 ? 1 : 0.417 / OnTime_ms;
+                double PulsingTimeMultiple = PulseRate == 0 ? 1 : 0.417 / OnTime_s;
 
-                int OnTimex10Multiplier = TxSettingHelper.GetIntValue(string.Format("OnCycles{0}", i + 1));
+                int OnCycles = TxSettingHelper.GetIntValue(string.Format("OnCycles{0}", i + 1));
 
                 //Calculate SoC depending on the device type
                 switch (ConfigValue & 0xF0FF0000)
@@ -173,11 +172,11 @@ namespace ZenriNix.Helpers.LifetimeRangeHelp
                         ChargedCap /= 24;
                         break;
                     case 0x30400000: // DorneLin40
-                        ChargedCap = MB2_DorneLin40.GetBatteryLifeHours(powerLevel, PulseRate, Frequency, OnTimex10Multiplier);
+                        ChargedCap = MB2_DorneLin40.GetBatteryLifeHours(powerLevel, PulseRate, Frequency, OnCycles);
                         ChargedCap /= 24;
                         break;
                     case 0x20F00000: // DorneLin50
-                        ChargedCap = MB2_DorneLin50.GetBatteryLifeHours(powerLevel, PulseRate, Frequency, OnTimex10Multiplier);
+                        ChargedCap = MB2_DorneLin50.GetBatteryLifeHours(powerLevel, PulseRate, Frequency, OnCycles);
                         ChargedCap /= 24;
                         break;
                     default:

@@ -72,8 +72,7 @@ namespace ZenriNix.Helpers.PulseChartHelp
 
                     int cycleCounter = 2 * onCycles;
 
-                    // Despite the name, this is seconds per sample.
-                    double invSamplingTime = ((double)ChartTime) / nbrDataPoints;
+                    double samplePeriod = ((double)ChartTime) / nbrDataPoints;
 
                     double maxAmplitude = amplitude / 100d;
                     double pulseAmplitude;
@@ -81,7 +80,7 @@ namespace ZenriNix.Helpers.PulseChartHelp
                     double frequencyCoef = frequency / 10d;
                     double angular;
                     double pulseTime = 0;
-                    double offTimePoints = offTime / 10d / invSamplingTime;
+                    double offTimePoints = offTime / 10d / samplePeriod;
                     double cycleTime = 0;
 
                     double sine = 0;
@@ -96,7 +95,7 @@ namespace ZenriNix.Helpers.PulseChartHelp
                             {
                                 dataPoints[dataPointIndex++] = sine;
                             }
-                            cycleTime += invSamplingTime;
+                            cycleTime += samplePeriod;
                         }
                     }
 
@@ -129,8 +128,8 @@ namespace ZenriNix.Helpers.PulseChartHelp
                                 angular = 2 * Math.PI * frequencyCoef * pulseTime;
                                 sine = pulseAmplitude * Math.Sin(angular);
 
-                                pulseTime += invSamplingTime;
-                                cycleTime += invSamplingTime;
+                                pulseTime += samplePeriod;
+                                cycleTime += samplePeriod;
                             }
 
                             if (pulseAmplitude < maxAmplitude)
@@ -148,8 +147,8 @@ namespace ZenriNix.Helpers.PulseChartHelp
                                 angular = 2 * Math.PI * frequencyCoef * pulseTime;
                                 sine = pulseAmplitude * Math.Sin(angular);
 
-                                pulseTime += invSamplingTime;
-                                cycleTime += invSamplingTime;
+                                pulseTime += samplePeriod;
+                                cycleTime += samplePeriod;
                             }
 
                             if (pulseAmplitude < maxAmplitude)
@@ -178,8 +177,8 @@ namespace ZenriNix.Helpers.PulseChartHelp
                                     angular = 2 * Math.PI * frequencyCoef * pulseTime;
                                     sine = pulseAmplitude * Math.Sin(angular);
 
-                                    pulseTime += invSamplingTime;
-                                    cycleTime += invSamplingTime;
+                                    pulseTime += samplePeriod;
+                                    cycleTime += samplePeriod;
                                     tempPulseCount++;
                                 }
 
@@ -200,8 +199,8 @@ namespace ZenriNix.Helpers.PulseChartHelp
                                     angular = 2 * Math.PI * frequencyCoef * pulseTime;
                                     sine = pulseAmplitude * Math.Sin(angular);
 
-                                    pulseTime += invSamplingTime;
-                                    cycleTime += invSamplingTime;
+                                    pulseTime += samplePeriod;
+                                    cycleTime += samplePeriod;
                                     tempPulseCount++;
                                 }
 
@@ -224,7 +223,7 @@ namespace ZenriNix.Helpers.PulseChartHelp
                                 {
                                     dataPoints[dataPointIndex++] = sine;
                                 }
-                                cycleTime += invSamplingTime;
+                                cycleTime += samplePeriod;
                             }
                         }
                     }
