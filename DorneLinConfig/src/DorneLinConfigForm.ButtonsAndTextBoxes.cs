@@ -268,11 +268,11 @@ namespace DorneLinConfig
             if (Width == _StandardFormWidth)
             {
                 Text = originalText.Remove(originalText.IndexOf('|') + 1) + @" " +
-                       DateTimeHelper.GetFormattedDateTime2();
+                       DateTimeHelper.GetDisplayDateTime();
             }
             else
             {
-                Text = originalText + @" | " + DateTimeHelper.GetFormattedDateTime2();
+                Text = originalText + @" | " + DateTimeHelper.GetDisplayDateTime();
             }
 
             try
@@ -282,7 +282,7 @@ namespace DorneLinConfig
                 using Graphics graphics = Graphics.FromImage(myImage);
                 graphics.CopyFromScreen(Location.X+10,Location.Y + 1,0,0, new Size(Width-10,Height-11),CopyPixelOperation.SourceCopy);
                 
-                var fileName = screenShotPath + "\\" + DateTimeHelper.GetFormattedDateTime1() + " " +
+                var fileName = screenShotPath + "\\" + DateTimeHelper.GetFileNameDateTime() + " " +
                                AppName + " Screenshot.png";
                 myImage.Save(fileName);
                 DisplayNotification("Screenshot saved to:\n" + screenShotPath);

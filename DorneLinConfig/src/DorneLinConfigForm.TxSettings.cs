@@ -215,13 +215,13 @@ namespace DorneLinConfig
                 // The log body is always empty, so only the header lines are written.
                 string output = "";
 
-                string filename = $@"{Settings.Default.LogFolder}\{DateTimeHelper.GetFormattedDateTime1()} DorneLin Log.txt";
+                string filename = $@"{Settings.Default.LogFolder}\{DateTimeHelper.GetFileNameDateTime()} DorneLin Log.txt";
                 try
                 {
                     StreamWriter streamWriter = new StreamWriter(filename);
                     streamWriter.WriteLine(@"Northwind Subsea Systems");
                     streamWriter.WriteLine();
-                    streamWriter.WriteLine($@"DorneLin Log: {DateTimeHelper.GetFormattedDateTime2()}");
+                    streamWriter.WriteLine($@"DorneLin Log: {DateTimeHelper.GetDisplayDateTime()}");
                     streamWriter.WriteLine();
                     streamWriter.WriteLine(@"Data:");
                     streamWriter.WriteLine();

@@ -4,12 +4,12 @@ namespace HelperLibrary
 {
     public static class DateTimeHelper
     {
-        public static string GetFormattedDateTime1()
+        public static string GetFileNameDateTime()
         {
             return DateTime.Now.ToString("yyMMdd HHmmss");
         }
 
-        public static string GetFormattedDateTime2()
+        public static string GetDisplayDateTime()
         {
             return DateTime.Now.ToString("ddd, dd MMM, yyyy  HH:mm:ss  UTC zzz");
         }

@@ -116,14 +116,13 @@ namespace HelperLibrary
 
             log("Event: " + BitConverter.ToString(evt.Data));
 
-            var response = evt;
-            if ((response.Class == 4) && (response.Id == 5))
+            if ((evt.Class == 4) && (evt.Id == 5))
             {
                 var dataString = "";
-                var valueLength = response.Data.Length > 8 ? response.Data[8] : 0;
-                for (var idx = 0; idx < valueLength && idx + 9 < response.Data.Length; idx++)
+                var valueLength = evt.Data.Length > 8 ? evt.Data[8] : 0;
+                for (var idx = 0; idx < valueLength && idx + 9 < evt.Data.Length; idx++)
                 {
-                    dataString += ((char) response.Data[idx + 9]).ToString();
+                    dataString += ((char) evt.Data[idx + 9]).ToString();
                 }
 
                 lock (mThreadLock)
@@ -133,16 +132,16 @@ namespace HelperLibrary
                 }
                 OnDataReceived();
             }
-            else if ((response.Class == 3) && (response.Id == 0))
+            else if ((evt.Class == 3) && (evt.Id == 0))
             {
                 // Connection status response so one is coming
                 ConnectionStatusReceived = true;
             }
-            else if ((response.Class == 6) && (response.Id == 0))
+            else if ((evt.Class == 6) && (evt.Id == 0))
             {
                 // Scan Response so populate list
-                var data = response as ble_msg_gap_scan_response_evt_t;
-                if (response.Data.Length > 0)
+                var data = evt as ble_msg_gap_scan_response_evt_t;
+                if (evt.Data.Length > 0)
                 {
                     var address = data.sender.Address;
                     var rssi = data.rssi;
@@ -150,15 +149,15 @@ namespace HelperLibrary
 
                     var idx = 15;
 
-                    while (idx < response.Data.Length - 1)
+                    while (idx < evt.Data.Length - 1)
                     {
-                        var length = response.Data[idx++] - ((byte) 1);
-                        var type = response.Data[idx++];
+                        var length = evt.Data[idx++] - 1;
+                        var type = evt.Data[idx++];
                         if (type == 8 || type == 9)
                         {
-                            for (var ctr = 0; ctr < length && idx < response.Data.Length; ctr++)
+                            for (var ctr = 0; ctr < length && idx < evt.Data.Length; ctr++)
                             {
-                                localName += Convert.ToChar(response.Data[idx++]).ToString();
+                                localName += Convert.ToChar(evt.Data[idx++]).ToString();
                             }
                         }
                         else
@@ -633,7 +632,7 @@ namespace HelperLibrary
             {
                 return null;
             }
-            else if ((byte) (response[1] & 0x80) == 0x80 && response.Count == 5)
+            else if ((response[1] & 0x80) == 0x80 && response.Count == 5)
             {
                 return response;
             }

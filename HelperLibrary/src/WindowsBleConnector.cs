@@ -453,7 +453,7 @@ namespace HelperLibrary
                 return null;
             }
 
-            if ((((byte)(responseData[1] & 0x80)) == 0x80) && (responseData.Count == 5))
+            if (((responseData[1] & 0x80) == 0x80) && (responseData.Count == 5))
             {
                 return responseData;
             }
