@@ -30,9 +30,10 @@ namespace DorneLinConfig.Tests
                 try { body(); }
                 catch (Exception e) { failure = e; }
             });
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
+            if (!thread.Join(60000)) throw new TimeoutException("The body did not end");
             if (failure != null) throw new Exception(failure.Message, failure);
         }
 
@@ -67,8 +68,20 @@ namespace DorneLinConfig.Tests
             // The closing flags are static: a form closed earlier in this process leaves them set.
             SetStatic(typeof(DorneLinConfigForm), "mFormClosing", false);
             SetStatic(typeof(DorneLinConfigForm), "mFormReadyToClose", false);
+            // So is the handle that serial exchanges hold: one a closed form left mid-exchange
+            // would keep this form's own exchanges, and its closing, waiting.
+            ((EventWaitHandle)typeof(DorneLinConfigForm).GetField("mWaitHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Set();
             DorneLinConfigForm form = null;
-            Exception failure = null;
+            Exception failure = null, handlerFailure = null;
+            // Mono, taking the test host for a non-interactive program, ends the application on an
+            // exception that a message handler leaves, where Windows offers to continue: continue,
+            // print it, and give it as the cause if the body then fails.
+            ThreadExceptionEventHandler keepFailure = (s, e) =>
+            {
+                Console.WriteLine("The form's message handler threw: " + e.Exception);
+                handlerFailure = handlerFailure ?? e.Exception;
+            };
+            Application.ThreadException += keepFailure;
             var loaded = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
@@ -85,6 +98,8 @@ namespace DorneLinConfig.Tests
                 }
                 catch (Exception e) { failure = e; loaded.Set(); }
             });
+            // A form thread that hangs must not keep the test process from ending.
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             loaded.Wait(20000);
@@ -95,11 +110,22 @@ namespace DorneLinConfig.Tests
                     throw new TimeoutException("The connection panel did not show");
                 body(form);
             }
+            catch (Exception) when (handlerFailure != null || (form?.IsHandleCreated == false && thread.Join(5000) && failure != null))
+            {
+                // The form's own fault comes first: an exception its message handlers left, or the
+                // one that ended its message loop while the body ran.
+                Exception fault = handlerFailure ?? failure;
+                throw new Exception(fault.Message, fault);
+            }
             finally
             {
                 if (form != null && !form.IsDisposed) form.BeginInvoke((Action)form.Close);
                 // A form whose thread hangs would hang the restore below too.
                 if (!thread.Join(30000)) throw new TimeoutException("The form's thread did not end");
+                Application.ThreadException -= keepFailure;
+                // The form closes the endcap's port as it closes; one whose message loop ended
+                // before that left it open.
+                if (SerialPortHelper.PortIsOpen) SerialPortHelper.ClosePort();
                 DetachDisposed();
                 Air.InRange = savedAir;
                 WindowsBleWatcher.NameFilter = savedFilter;
