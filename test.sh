@@ -5,4 +5,5 @@ cd "$(dirname "$0")"
 bash stubs/ptyfix/build.sh
 export MONO_IOMAP=all
 export LD_PRELOAD="$PWD/stubs/ptyfix/libptyfix.so"
-xvfb-run -a dotnet test tests/DorneLinConfig.Tests --logger "console;verbosity=normal" "$@"
+# A run that hangs fails after 20 minutes, with what it printed, instead of holding CI.
+timeout --kill-after=30s 20m xvfb-run -a dotnet test tests/DorneLinConfig.Tests --logger "console;verbosity=normal" "$@"
